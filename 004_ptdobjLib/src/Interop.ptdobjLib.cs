@@ -1,6 +1,7 @@
 namespace ptdobjLib
 {
 	using System;
+	using System.Reflection;
 	using System.Runtime;
 	using System.Runtime.InteropServices;
 	using System.Runtime.InteropServices.ComTypes;
@@ -504,7 +505,7 @@ namespace ptdobjLib
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 	}
@@ -627,7 +628,7 @@ namespace ptdobjLib
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 	}
@@ -964,7 +965,7 @@ namespace ptdobjLib
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 	}

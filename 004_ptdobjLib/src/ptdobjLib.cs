@@ -74,6 +74,19 @@ namespace ptdobjLib
 	public interface IPTDCtlMemories
 	{
 		/// <summary>
+		/// Default member (DispId 0), as on IPTDMemories2. The index travels as a VARIANT, so it
+		/// may hold a number or a string; the component resolves it.
+		/// </summary>
+		[DispId(0)]
+		IPTDCtlMemory this[[In][MarshalAs(UnmanagedType.Struct)] object Index]
+		{
+			[DispId(0)]
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// Logon takes a mode and a client name. Reserved may be omitted.
 		/// </summary>
 		[DispId(1)]

@@ -122,6 +122,10 @@ namespace ptdobjLib
         [MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IPTDCtlProject Import([In, MarshalAs(UnmanagedType.Struct)] object Storage);
+        public virtual extern event _IPTDCtlProjectsEvents_OnNewProjectEventHandler OnNewProject;
+        public virtual extern event _IPTDCtlProjectsEvents_OnProjectPropChangeEventHandler OnProjectPropChange;
+        public virtual extern event _IPTDCtlProjectsEvents_OnBeforeDeleteProjectEventHandler OnBeforeDeleteProject;
+        public virtual extern event _IPTDCtlProjectsEvents_OnAfterDeleteProjectEventHandler OnAfterDeleteProject;
     }
 
     /// <summary>
@@ -131,6 +135,8 @@ namespace ptdobjLib
     [Guid("1955BDD3-98F3-47D7-B7D8-B32868E451CE"), TypeLibType((short) 2), ClassInterface((short) 0), ComSourceInterfaces("ptdobjLib._IPTDCtlMemoriesEvents\0\0"), ComImport]
     public class PTDCtlMemoriesClass : IPTDCtlMemories, PTDCtlMemories, _IPTDCtlMemoriesEvents_Event
     {
+        [DispId(0)]
+        public virtual extern IPTDCtlMemory this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [return: MarshalAs(UnmanagedType.Interface)] [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern void Logon([In] int Mode, [In, MarshalAs(UnmanagedType.BStr)] string Client, [In, MarshalAs(UnmanagedType.Struct), Optional] object Reserved);
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
@@ -159,6 +165,10 @@ namespace ptdobjLib
         [DispId(12), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IPTDCtlMemory Import([In, MarshalAs(UnmanagedType.Struct)] object var);
+        public virtual extern event _IPTDCtlMemoriesEvents_OnNewMemoryEventHandler OnNewMemory;
+        public virtual extern event _IPTDCtlMemoriesEvents_OnMemoryPropChangeEventHandler OnMemoryPropChange;
+        public virtual extern event _IPTDCtlMemoriesEvents_OnBeforeDeleteMemoryEventHandler OnBeforeDeleteMemory;
+        public virtual extern event _IPTDCtlMemoriesEvents_OnAfterDeleteMemoryEventHandler OnAfterDeleteMemory;
     }
 
     /// <summary>
@@ -244,5 +254,11 @@ namespace ptdobjLib
         public virtual extern bool HasFormatting([In] int lIndex);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(30)]
         public virtual extern void ReplaceText([In] int FromIndex, [In] int FromPos, [In] int FromLen, [In] short WherePropID, [In, MarshalAs(UnmanagedType.BStr)] string Replace);
+        public virtual extern event _IPTDCtlRecordsetEvents_OnBeforeSaveEventHandler OnBeforeSave;
+        public virtual extern event _IPTDCtlRecordsetEvents_OnAfterSaveEventHandler OnAfterSave;
+        public virtual extern event _IPTDCtlRecordsetEvents_OnDeleteRecordEventHandler OnDeleteRecord;
+        public virtual extern event _IPTDCtlRecordsetEvents_OnNewRecordEventHandler OnNewRecord;
+        public virtual extern event _IPTDCtlRecordsetEvents_OnChangeRecordEventHandler OnChangeRecord;
+        public virtual extern event _IPTDCtlRecordsetEvents_OnOverwriteRecordEventHandler OnOverwriteRecord;
     }
 }
