@@ -543,7 +543,7 @@ namespace GALVEVEL
 
         private void toolStripButton_Note_Click(object sender, EventArgs e)
         {
-            GALVEVEL.CommonPlugin.ShowCurrentNote();
+            CommonPlugin.ShowCurrentNote();
         }
 
     }

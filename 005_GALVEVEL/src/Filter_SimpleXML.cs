@@ -7,7 +7,6 @@ using System.Data;
 using Chilkat;
 using System.Xml;
 using LocalizationEngine;
-using Control.FirefoxDialog;
 
 namespace GALVEVEL
 {

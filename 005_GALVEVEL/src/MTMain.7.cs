@@ -778,7 +778,7 @@ namespace GALVEVEL
         private string TokenizeSentenceAndConcate(string sentence)
         {            
             string final = "";
-            switch (GALVEVEL.LanguagePairs.sourceLanguage) 
+            switch (LanguagePairs.sourceLanguage) 
             {               
                 case "English":
                     final = tokenizeEnglish(sentence);

@@ -11,8 +11,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 
 using OpenNLP.Tools.SentenceDetect;
@@ -26,7 +24,6 @@ using GALVEVEL;
 using Lucene.Net.Index;
 using Lucene.Net.Store;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 using LuceneFilters.KStemmer;
 
 using OpenNLP.Tools.Parser;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using OpenNLP.Tools.Parser;
 using OpenNLP.Tools.Util;
-using WordsMatching;
 
 namespace GALVEVEL {
     public partial class SentenceHelper : WeifenLuo.WinFormsUI.DockContent {

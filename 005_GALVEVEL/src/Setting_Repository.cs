@@ -7,7 +7,6 @@ using System.Collections;
 using System.IO;
 using System.Configuration;
 
-using GALVEVEL.DB;
 
 namespace GALVEVEL
 {

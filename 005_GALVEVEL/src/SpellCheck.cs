@@ -118,12 +118,12 @@ namespace GALVEVEL
             {
                 // Column 0 is read with the source checker, and column 2 with the target checker
                 // below.
-                spCheck = GALVEVEL.LanguagePairs.mtCheckerSource;
+                spCheck = LanguagePairs.mtCheckerSource;
                 this.iCurrentCell = 0;
             }
             else
             {
-                spCheck = GALVEVEL.LanguagePairs.mtCheckerTarget;
+                spCheck = LanguagePairs.mtCheckerTarget;
                 this.iCurrentCell = 2;
             }
 

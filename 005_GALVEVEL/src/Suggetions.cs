@@ -12,10 +12,7 @@ using Microsoft.Win32;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using ExtendedEditor;
 using WordsMatching;
-using ExtendedProjectManager;
-using StringParser;
 #endregion
 
 namespace GALVEVEL
