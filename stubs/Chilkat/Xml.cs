@@ -1,7 +1,9 @@
 // Stand-in for the Chilkat XML library (class Chilkat.Xml), written over System.Xml.
 // A node keeps its tag as written (prefixes such as "w:p" stay part of the tag), its
 // attributes, its text and its child elements in document order. Navigation returns
-// null when nothing is left.
+// null when nothing is left. Prefixes are not resolved, so a subtree that uses a prefix declared
+// further up loads on its own too. Processing instructions before the root element (such as
+// Word's mso-application) are kept and written back.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -14,6 +16,8 @@ namespace Chilkat
 		private string tag = "";
 		private string encoding = "";
 		private Xml parent;
+		// Processing instructions before the root element, as written.
+		private readonly List<string> prolog = new List<string>();
 		private readonly List<KeyValuePair<string, string>> attrs = new List<KeyValuePair<string, string>>();
 		// Child elements and text pieces in document order; a text piece is a string.
 		private readonly List<object> nodes = new List<object>();
@@ -62,16 +66,17 @@ namespace Chilkat
 
 		public bool LoadXml(string xmlData)
 		{
-			return Load(new StringReader(xmlData));
+			return Load(new XmlTextReader(new StringReader(xmlData)));
 		}
 
+		/// <summary>Loads a file, read in the encoding its declaration names.</summary>
 		public bool LoadXmlFile(string path)
 		{
 			try
 			{
-				using (StreamReader reader = new StreamReader(path, true))
+				using (FileStream stream = File.OpenRead(path))
 				{
-					return Load(reader);
+					return Load(new XmlTextReader(stream));
 				}
 			}
 			catch (IOException)
@@ -80,15 +85,15 @@ namespace Chilkat
 			}
 		}
 
-		private bool Load(TextReader text)
+		private bool Load(XmlTextReader reader)
 		{
-			XmlReaderSettings settings = new XmlReaderSettings();
-			settings.DtdProcessing = DtdProcessing.Ignore;
-			settings.XmlResolver = null;
+			reader.Namespaces = false;
+			reader.DtdProcessing = DtdProcessing.Ignore;
+			reader.XmlResolver = null;
 			Xml loaded = new Xml();
 			try
 			{
-				using (XmlReader reader = XmlReader.Create(text, settings))
+				using (reader)
 				{
 					Xml current = null;
 					while (reader.Read())
@@ -97,6 +102,12 @@ namespace Chilkat
 						{
 							case XmlNodeType.XmlDeclaration:
 								loaded.encoding = reader.GetAttribute("encoding") ?? "";
+								break;
+							case XmlNodeType.ProcessingInstruction:
+								if (loaded.tag == "")
+								{
+									loaded.prolog.Add("<?" + reader.Name + " " + reader.Value + "?>");
+								}
 								break;
 							case XmlNodeType.Element:
 								Xml node = current == null ? loaded : new Xml();
@@ -138,6 +149,8 @@ namespace Chilkat
 			}
 			tag = loaded.tag;
 			encoding = loaded.encoding;
+			prolog.Clear();
+			prolog.AddRange(loaded.prolog);
 			attrs.Clear();
 			attrs.AddRange(loaded.attrs);
 			nodes.Clear();
@@ -178,19 +191,24 @@ namespace Chilkat
 
 		public Xml FirstChild()
 		{
-			List<Xml> children = Children();
-			return children.Count > 0 ? children[0] : null;
+			return FirstIn(nodes, 0);
 		}
 
 		public Xml NextSibling()
 		{
-			if (parent == null)
+			return parent == null ? null : FirstIn(parent.nodes, parent.nodes.IndexOf(this) + 1);
+		}
+
+		private static Xml FirstIn(List<object> list, int from)
+		{
+			for (int i = from; i < list.Count; i++)
 			{
-				return null;
+				if (list[i] is Xml)
+				{
+					return (Xml)list[i];
+				}
 			}
-			List<Xml> siblings = parent.Children();
-			int i = siblings.IndexOf(this);
-			return i + 1 < siblings.Count ? siblings[i + 1] : null;
+			return null;
 		}
 
 		/// <summary>Finds a descendant by a tag path such as "a|b|c", each step a direct child.</summary>
@@ -238,29 +256,26 @@ namespace Chilkat
 		/// <summary>The next descendant with the tag after <paramref name="after"/> in document order.</summary>
 		public Xml SearchForTag(Xml after, string tag)
 		{
-			bool passed = after == null || after == this;
-			return Search(this, after, tag, ref passed);
-		}
-
-		private static Xml Search(Xml node, Xml after, string tag, ref bool passed)
-		{
-			foreach (Xml child in node.Children())
+			for (Xml node = Next(after ?? this); node != null; node = Next(node))
 			{
-				if (passed && child.tag == tag)
+				if (node.tag == tag)
 				{
-					return child;
-				}
-				if (child == after)
-				{
-					passed = true;
-				}
-				Xml found = Search(child, after, tag, ref passed);
-				if (found != null)
-				{
-					return found;
+					return node;
 				}
 			}
 			return null;
+		}
+
+		// The node after this one in document order, within the subtree of the searching node.
+		private Xml Next(Xml node)
+		{
+			Xml next = node.FirstChild();
+			while (next == null && node != this && node != null)
+			{
+				next = node.NextSibling();
+				node = node.parent;
+			}
+			return next;
 		}
 
 		public bool HasAttribute(string name)
@@ -334,9 +349,9 @@ namespace Chilkat
 		public string GetXml()
 		{
 			StringBuilder sb = new StringBuilder();
-			if (parent == null && encoding != "")
+			if (parent == null)
 			{
-				sb.Append("<?xml version=\"1.0\" encoding=\"" + encoding + "\"?>\r\n");
+				WriteProlog(sb, encoding);
 			}
 			Write(sb);
 			return sb.ToString();
@@ -347,8 +362,8 @@ namespace Chilkat
 			try
 			{
 				string enc = encoding == "" ? "utf-8" : encoding;
-				string text = "<?xml version=\"1.0\" encoding=\"" + enc + "\"?>\r\n";
-				StringBuilder sb = new StringBuilder(text);
+				StringBuilder sb = new StringBuilder();
+				WriteProlog(sb, enc);
 				Write(sb);
 				File.WriteAllText(path, sb.ToString(), System.Text.Encoding.GetEncoding(enc));
 				return true;
@@ -356,6 +371,18 @@ namespace Chilkat
 			catch (System.Exception)
 			{
 				return false;
+			}
+		}
+
+		private void WriteProlog(StringBuilder sb, string enc)
+		{
+			if (enc != "")
+			{
+				sb.Append("<?xml version=\"1.0\" encoding=\"" + enc + "\"?>\r\n");
+			}
+			foreach (string pi in prolog)
+			{
+				sb.Append(pi).Append("\r\n");
 			}
 		}
 
