@@ -1039,7 +1039,7 @@ namespace GALVEVEL
 				return;
 			}
 
-			SplittedSentence_Imported ss = null;
+			SplittedSentence ss = null;
 
 			SplitSections_1 form1 = new SplitSections_1(cellText);
 			using(form1)
@@ -1047,7 +1047,7 @@ namespace GALVEVEL
 				form1.ShowDialog();
 				// The dialog hands its result back through Tag. A null result means nothing is
 				// split.
-				ss = form1.Tag as SplittedSentence_Imported;
+				ss = form1.Tag as SplittedSentence;
 			}
 
 			if(ss == null)
@@ -1090,7 +1090,7 @@ namespace GALVEVEL
 
 		private void SplitSentenceInGrid(int startSentence, 
 			bool bCol_1, bool bCol_2, 
-			SplittedSentence_Imported splittedSentence)
+			SplittedSentence splittedSentence)
 		{
 			// A blank row is appended first so the shift below has room. The last cell of the
 			// column moves into it.
