@@ -59,21 +59,21 @@ namespace JalmeRa.BaseAddin
                 // An empty prefix means the bar is not sharing the host with the ribbon, so the
                 // built-in topic and misc buttons are added only in that case.
                 if (String.Empty == msoBar._pref)
-                    msoBar.AddButtons(new ButtonInfo[] { new ButtonInfo("Soldevio.DirTpl.DetectTopic", "DetectTopic16.bmp", false) });
+                    msoBar.AddButtons(new ButtonInfo[] { new ButtonInfo(IDs.SZ_DETECTTOPIC, "DetectTopic16.bmp", false) });
 
                 msoBar.AddButtons(buttons);
 
                 if (String.Empty == msoBar._pref)
                     msoBar.AddButtons(new ButtonInfo[]
 					{
-						new ButtonInfo("Soldevio.DocTopic.EditDocTopic", "DocTopic16.bmp", true),
-						new ButtonInfo("Soldevio.DocTopic.Entry", "Entry16.bmp", false),
-						new ButtonInfo("Soldevio.DocTopic.AddWwt", "AddWwt16.bmp", false),
-						new ButtonInfo("Soldevio.DocTopic.UnkWords", "UnkWords16.bmp", false),
-						new ButtonInfo("Soldevio.Misc.Speak", "Speak16.bmp", true),
-						new ButtonInfo("Soldevio.Misc.TplsMngr", "TplsMngr16.bmp", true),
-						new ButtonInfo("Soldevio.Misc.Options", "Options16.bmp", false),
-						new ButtonInfo("Soldevio.Misc.Help", "Help16.bmp", false),
+						new ButtonInfo(IDs.SZ_DOCTOPIC, "DocTopic16.bmp", true),
+						new ButtonInfo(IDs.SZ_ENTRY, "Entry16.bmp", false),
+						new ButtonInfo(IDs.SZ_ADDWWT, "AddWwt16.bmp", false),
+						new ButtonInfo(IDs.SZ_UNKWORDS, "UnkWords16.bmp", false),
+						new ButtonInfo(IDs.SZ_SPEAK, "Speak16.bmp", true),
+						new ButtonInfo(IDs.SZ_TPLSMNGR, "TplsMngr16.bmp", true),
+						new ButtonInfo(IDs.SZ_OPTIONS, "Options16.bmp", false),
+						new ButtonInfo(IDs.SZ_HELP, "Help16.bmp", false),
 					});
             }
             // Menus are filled after the buttons exist; the template list follows the active
@@ -91,7 +91,7 @@ namespace JalmeRa.BaseAddin
             if (_worker == null)
                 return;
 
-            if ("Soldevio.DirTpl.DetectTopic" == Ctrl.Tag)
+            if (IDs.SZ_DETECTTOPIC == Ctrl.Tag)
             {
                 string id = _worker.ActiveTplId;
 
@@ -111,7 +111,7 @@ namespace JalmeRa.BaseAddin
                     FindControl (SZ_TPLS).Caption = id;
                 }
             }
-            else if ("Soldevio.Misc.TplsMngr" == Ctrl.Tag || "Soldevio.DocTopic.EditDocTopic" == Ctrl.Tag)
+            else if (IDs.SZ_TPLSMNGR == Ctrl.Tag || IDs.SZ_DOCTOPIC == Ctrl.Tag)
             {
                 _worker.OnCommand(new IRibbonControlImpl(_worker.Context, Ctrl.Tag), null, null);
 
@@ -130,9 +130,9 @@ namespace JalmeRa.BaseAddin
 
             int id = _worker.ActiveDirId;
 
-            // The direction menu is routed through the shared "Soldevio.Dirs" command, with the
+            // The direction menu is routed through the shared directions command (IDs.SZ_DIRS), with the
             // clicked button's tag as the value.
-            _worker.OnCommand(new IRibbonControlImpl(_worker.Context, "Soldevio.Dirs"), Ctrl.Tag, null);
+            _worker.OnCommand(new IRibbonControlImpl(_worker.Context, IDs.SZ_DIRS), Ctrl.Tag, null);
 
             // Checkmarks, caption and the template list are touched only if the worker accepted
             // the new direction; otherwise the menu keeps its old state.
@@ -156,7 +156,7 @@ namespace JalmeRa.BaseAddin
 
             string id = _worker.ActiveTplId;
 
-            _worker.OnCommand(new IRibbonControlImpl(_worker.Context, "Soldevio.Tpls"), Ctrl.Tag, null);
+            _worker.OnCommand(new IRibbonControlImpl(_worker.Context, IDs.SZ_TPLS), Ctrl.Tag, null);
 
             if (id != _worker.ActiveTplId)
             {
@@ -238,7 +238,7 @@ namespace JalmeRa.BaseAddin
             // stay enabled so options and help remain usable.
             foreach (CommandBarControl ctrl in _bar.Controls)
             {
-                if ("Soldevio.Misc.Options" == ctrl.Tag)
+                if (IDs.SZ_OPTIONS == ctrl.Tag)
                     break;
 
                 ctrl.Enabled = enable;
@@ -247,10 +247,10 @@ namespace JalmeRa.BaseAddin
 
         /// <summary>
         /// The prefix keeps tags distinct when two bars coexist, e.g. pref "X" gives
-        /// "XSoldevio.Dirs".
+        /// "XPromt.Dirs".
         /// </summary>
-        public string SZ_DIRS { get { return _pref+"Soldevio.Dirs"; } }
-        public string SZ_TPLS { get { return _pref + "Soldevio.Tpls"; } }
+        public string SZ_DIRS { get { return _pref+IDs.SZ_DIRS; } }
+        public string SZ_TPLS { get { return _pref + IDs.SZ_TPLS; } }
 
         #region IDisposable Members
 

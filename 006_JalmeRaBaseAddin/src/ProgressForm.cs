@@ -12,6 +12,18 @@ namespace JalmeRa.BaseAddin
 		internal TRANSMANLib.Manager manager;
 		private IntPtr hWndParent;
 		private TRANSMANLib.tagIFSTATE state;
+
+		public ProgressForm()
+		{
+			InitializeComponent();
+			// As in TranslateItemsForm, the parent is the window in the foreground while the form is
+			// built; Shown disables it and FormClosed enables it again.
+			hWndParent = WinAPI.GetForegroundWindow();
+			manager = new TRANSMANLib.Manager();
+			manager.TextChange += manager_TextChange;
+			manager.StateChange += manager_StateChange;
+			manager.ProgressChange += manager_ProgressChange;
+		}
 		
 		//
 		// Обработчики событий TransMan
