@@ -56,9 +56,9 @@ namespace GALVEVEL
         //Folder where exists models
         private void SetWordsModelPaths()
         {
-            // CodeBase is a file URI, so Uri.LocalPath turns it into a file system path. The
+            // The assembly's folder; Uri.LocalPath keeps it a file system path. The
             // Models folder is looked for next to the assembly first, then one level up.
-            mModelPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            mModelPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string modelPath = new System.Uri(mModelPath).LocalPath + "\\Models\\";
             if (!Directory.Exists(modelPath))
             {
@@ -80,7 +80,7 @@ namespace GALVEVEL
                 mModelPath = modelPath;
             }
 
-            mWordNetPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            mWordNetPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string wordnetpath = new System.Uri(mWordNetPath).LocalPath + "\\WordNet\\";
             if (!Directory.Exists(wordnetpath))
             {

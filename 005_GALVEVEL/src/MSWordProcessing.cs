@@ -90,8 +90,8 @@ namespace GALVEVEL
 		private void SetWordsModelPaths()
 		{
 			//каталог моделей
-			mModelPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-			// CodeBase is a file URI, so it goes through Uri.LocalPath before any folder check.
+			mModelPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			// The assembly's folder goes through Uri.LocalPath before any folder check.
 			// The folder next to the assembly is tried first, then the one a level up.
 			string modelDir = new Uri(mModelPath).LocalPath + "\\Models\\";
 			if (!Directory.Exists(modelDir))
@@ -111,7 +111,7 @@ namespace GALVEVEL
 				mModelPath = modelDir;
 
 			//каталог WordNet
-			mWordNetPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			mWordNetPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string wordNetDir = new Uri(mWordNetPath).LocalPath + "\\WordNet\\";
 			if (!Directory.Exists(wordNetDir))
 			{

@@ -150,9 +150,8 @@ namespace GALVEVEL
             }
             dockPanel1.Width = this.Width;
 
-            // CodeBase is a URI, which is why it is turned into a file path with Uri.LocalPath
-            // below.
-            mModelPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // The assembly's folder; Uri.LocalPath below keeps it a plain file path.
+            mModelPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             CommonPlugin.RegExPath = Application.StartupPath + "\\..\\RegEx\\";
             CheckRegExBase();
             string modelPackagePath = new System.Uri(mModelPath).LocalPath + @"\Models\";
@@ -177,7 +176,7 @@ namespace GALVEVEL
                 }
             }
 
-            mWordNetPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            mWordNetPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             string wordNetPackagePath = new System.Uri(mWordNetPath).LocalPath + @"\WordNet\";
             // WordNet uses the same two-place lookup as Models. An empty path is passed on when

@@ -204,6 +204,9 @@ namespace DevExpress.XtraTreeList
 			if (loading == 0 && !initializing)
 			{
 				UpdateScrollBar();
+				// As the control it stands for, the list focuses its first node once it has one.
+				if (focusedNode == null && nodes.Count > 0)
+					SetFocusedNode(nodes[0]);
 				Invalidate();
 			}
 		}
