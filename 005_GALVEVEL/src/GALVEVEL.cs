@@ -102,6 +102,132 @@ namespace GALVEVEL
             Close();
         }
 
+        /// <summary>
+        /// The project commands: each menu item's Tag is the MTMain command it runs.
+        /// </summary>
+        private void command_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                CommonPlugin.myMTForm.ExecuteCommand((string)((ToolStripItem)sender).Tag);
+            }
+        }
+
+        private void toolStripMenuItem_CloseProject_Click(object sender, EventArgs e)
+        {
+            CloseProject();
+        }
+
+        /// <summary>
+        /// Offers to save the open project, then closes it and its databases. Returns false when
+        /// the user cancels.
+        /// </summary>
+        public bool CloseProject()
+        {
+            if (CommonPlugin.myMTForm == null)
+            {
+                return true;
+            }
+            DialogResult answer = MessageBox.Show(LE.str("save_project"), Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
+            {
+                return false;
+            }
+            if (answer == DialogResult.Yes)
+            {
+                CommonPlugin.myMTForm.ExecuteCommand("save");
+            }
+            CommonPlugin.myMTForm.Dispose();
+            CommonPlugin.myMTForm = null;
+            if (CommonPlugin.repository != null)
+            {
+                CommonPlugin.repository.CloseRepository();
+                CommonPlugin.repository = null;
+                CommonPlugin.CurrentRepositoryFile = "";
+            }
+            if (CommonPlugin.RegExConnection != null)
+            {
+                CommonPlugin.RegExConnection.Close();
+            }
+            return true;
+        }
+
+        private void GALVEVEL_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !CloseProject();
+        }
+
+        private void toolStripMenuItem_ImportTranslation_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                new ImportFromTranslationFile().Show(dockPanel1, WeifenLuo.WinFormsUI.DockState.Document);
+            }
+        }
+
+        private void toolStripMenuItem_Settings_Click(object sender, EventArgs e)
+        {
+            new SettingsDialog().ShowDialog();
+        }
+
+        private void toolStripMenuItem_RegEx_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                new RegExForm().Show(dockPanel1, WeifenLuo.WinFormsUI.DockState.Document);
+            }
+        }
+
+        private void toolStripMenuItem_Ebmt_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                new EBMT().Show(dockPanel1, WeifenLuo.WinFormsUI.DockState.Document);
+            }
+        }
+
+        private void toolStripMenuItem_AddToRepository_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                CommonPlugin.repository.AddToRepository(CommonPlugin.projectID, ProjectSettings.ThemeCode, CommonPlugin.myMTForm.GetNodes());
+            }
+        }
+
+        private void toolStripMenuItem_ReindexRepository_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.repository != null)
+            {
+                CommonPlugin.repository.ReindexData();
+            }
+        }
+
+        private void toolStripMenuItem_SentenceHelper_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                CommonPlugin.myMTForm.ShowHelp();
+            }
+        }
+
+        /// <summary>
+        /// Brings back a pane of the open project: the menu item's Tag is the pane.
+        /// </summary>
+        private void toolStripMenuItem_Pane_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                switch ((string)((ToolStripItem)sender).Tag)
+                {
+                    case "editor": CommonPlugin.extendedEditor.Show(); break;
+                    case "search": CommonPlugin.suggetions.Show(); break;
+                    case "glossary": CommonPlugin.userSegments.Show(); break;
+                    case "web": CommonPlugin.google.Show(); break;
+                    case "tags": CommonPlugin.sentenceTags.Show(); break;
+                }
+            }
+        }
+
         private void toolStripMenuItem_TranslatePromt_Click(object sender, EventArgs e)
         {
             if (CommonPlugin.myMTForm != null)
