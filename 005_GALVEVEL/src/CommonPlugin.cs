@@ -95,7 +95,8 @@ namespace GALVEVEL
             string path = "";
             string standart_repository_folder = Application.StartupPath + @"\..\Repositories\";
 
-            string saved_Path = ConfigurationManager.AppSettings["RepositoryFile"];
+            // Read from the file itself: under Mono, RefreshSection does not renew AppSettings.
+            string saved_Path = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"]?.Value;
             if (saved_Path != null && saved_Path != "")
             {
                 if (System.IO.File.Exists(saved_Path) == true)

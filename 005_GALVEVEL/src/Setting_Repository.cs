@@ -35,9 +35,9 @@ namespace GALVEVEL
 
         public override void OnInit()
         {
-            // AppSettings returns null when the key is absent, so the text box keeps its designer
-            // value.
-            string repository = ConfigurationManager.AppSettings["RepositoryFile"];
+            // A missing key gives null, so the text box keeps its designer value. Read from the
+            // file itself: under Mono, RefreshSection does not renew AppSettings.
+            string repository = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"]?.Value;
 
             if (repository != null)
             {

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace GALVEVEL.Tests
+{
+	/// <summary>
+	/// The main window started as Start.Main does, with projects made in a folder of the test's own;
+	/// the tools act as a user: menu items and buttons clicked, modal windows answered.
+	/// </summary>
+	public abstract class Bench : IDisposable
+	{
+		/// <summary>Sentences of a memory: a search scores a hit against the others.</summary>
+		protected static readonly string[] Manual = { "The pump must be stopped before cleaning.", "Check the oil level every week.", "Close the valve slowly.", "Replace the filter after a year." };
+		protected static readonly string[] ManualRu = { "Насос нужно остановить перед чисткой", "Проверяйте уровень масла каждую неделю", "Закрывайте клапан медленно", "Замените фильтр через год" };
+		protected static readonly string Query = "The pump must be stopped before the cleaning.", Found = ManualRu[0];
+
+		protected readonly string dir = Path.Combine(Application.StartupPath, "bench-" + Guid.NewGuid().ToString("N"));
+		protected readonly GALVEVEL main;
+		private readonly string themes = File.ReadAllText(Path.Combine(Application.StartupPath, "Themes.xml"));
+
+		protected Bench()
+		{
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
+			// A saved repository of another language pair: a project's repository is made beside it.
+			File.WriteAllText(Path.Combine(dir, "GermanToRussian.rep"), "");
+			SetConfig("RepositoryFile", Path.Combine(dir, "GermanToRussian.rep"));
+			main = new GALVEVEL();
+			main.Show();
+		}
+
+		public void Dispose()
+		{
+			Answering(() => main.CloseProject(), f => Press(f, "No"));
+			main.Dispose();
+			SetConfig("RepositoryFile", "");
+			File.WriteAllText(Path.Combine(Application.StartupPath, "Themes.xml"), themes);
+			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
+			Directory.Delete(dir, true);
+		}
+
+		protected static void SetConfig(string key, string value)
+		{
+			Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+			configuration.AppSettings.Settings.Remove(key);
+			configuration.AppSettings.Settings.Add(key, value);
+			configuration.Save(ConfigurationSaveMode.Modified);
+			ConfigurationManager.RefreshSection("appSettings");
+		}
+
+		/// <summary>
+		/// Makes a project (English to Russian) from a simple XML document the way the new-project
+		/// dialog does, in its own folder; gives its document path. Translations, if given, are
+		/// written into its database as a saved project has them.
+		/// </summary>
+		protected string MakeProject(string name, string[] sentences, params string[] translations)
+		{
+			string source = Path.Combine(dir, name + ".xml");
+			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc>" + string.Concat(sentences.Select(s => "<p>" + s + "</p>")) + "</doc>");
+			string projPath = Path.Combine(dir, name);
+			var filter = new Filter_SimpleXML(source, projPath, new Label(), new ProgressBar());
+			filter.originalLanguage = "English";
+			filter.translationLanguage = "Russian";
+			var paras = filter.ImportFile();
+			string document = projPath + "\\" + name + ".xml";
+			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, document, new ProgressBar(), new Label());
+			CommonPlugin.fileFormat = "simplexml";
+			Translate(document, translations);
+			return document;
+		}
+
+		protected static void Translate(string document, params string[] translations)
+		{
+			using (var conn = new SQLiteConnection("Data Source=" + document.Replace('\\', '/') + ".mt"))
+			{
+				conn.Open();
+				for (int i = 0; i < translations.Length; i++)
+				{
+					var cmd = new SQLiteCommand("update sections set section_translated=@t where ID=@id", conn);
+					cmd.Parameters.AddWithValue("@t", translations[i]);
+					cmd.Parameters.AddWithValue("@id", i + 1);
+					cmd.ExecuteNonQuery();
+				}
+			}
+		}
+
+		protected static TreeList Sentences { get { return CommonPlugin.myMTForm.sectionsList; } }
+
+		/// <summary>
+		/// Puts the cursor on a sentence and runs the search pane's similarity search; gives the
+		/// translations it lists.
+		/// </summary>
+		protected static List<string> Search(int row)
+		{
+			Sentences.SetFocusedNode(Sentences.Nodes[row]);
+			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
+			TreeList found = (TreeList)Find(CommonPlugin.suggetions, "sectionsList");
+			return found.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.GetValue(1).ToString()).ToList();
+		}
+
+		/// <summary>
+		/// Runs the action as a user: each modal window it opens gets, in turn, the next answer
+		/// (which fills it in or presses a button) and then, if still open, its default button.
+		/// Gives the texts of the windows.
+		/// </summary>
+		protected static List<string> Answering(Action action, params Action<Form>[] answers)
+		{
+			List<string> texts = new List<string>();
+			HashSet<Form> seen = new HashSet<Form>();
+			int next = 0;
+			Func<Timer> start = null;
+			// A busy timer does not tick again, so a window opened by an answer gets a timer of its own.
+			start = () =>
+			{
+				Timer timer = new Timer { Interval = 100 };
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToArray())
+					{
+						var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+						texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
+Console.WriteLine("DBG modal " + f.GetType().Name + ": " + texts.Last());
+						using (start())
+						{
+							if (next < answers.Length) answers[next++](f);
+						}
+						if (f.Visible && f.DialogResult == DialogResult.None)
+						{
+							if (f.AcceptButton != null) f.AcceptButton.PerformClick();
+							else f.DialogResult = DialogResult.OK;
+						}
+					}
+				};
+				timer.Start();
+				return timer;
+			};
+			using (start()) action();
+			return texts;
+		}
+
+		/// <summary>A control by name, or a button by its text.</summary>
+		protected static System.Windows.Forms.Control Find(System.Windows.Forms.Control owner, string name)
+		{
+			return All(owner).First(c => c.Name == name || c is Button && c.Text == name);
+		}
+
+		private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c)
+		{
+			foreach (System.Windows.Forms.Control k in c.Controls)
+			{
+				yield return k;
+				foreach (var x in All(k)) yield return x;
+			}
+		}
+
+		/// <summary>Clicks a button, a tool button or a menu item of the window.</summary>
+		protected static void Press(System.Windows.Forms.Control owner, string name)
+		{
+			FieldInfo field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+			object item = field != null ? field.GetValue(owner) : Find(owner, name);
+			if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
+			else ((Button)item).PerformClick();
+		}
+
+		/// <summary>Types into a named box, or into a file dialog's file name box.</summary>
+		protected static void Type(Form f, string text, string name = null)
+		{
+			(name != null ? Find(f, name) : All(f).First(c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)).Text = text;
+		}
+	}
+
+	public class SettingsTests : Bench
+	{
+		[Fact]
+		public void SettingsKeepRepositoryThemesAndAttachedProjectsForTheNextOpening()
+		{
+			string other = MakeProject("other", Manual, Found);
+			string doc = MakeProject("proj", new[] { Query });
+			main.OpenMT(doc);
+			string rep = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "chosen")).FullName, "EnglishToRussian.rep");
+
+			Answering(() => Press(main, "toolStripMenuItem_Settings"),
+				d =>
+				{
+					Press(d, "button_ChooseRepository");
+					Press(d, "button_Add");
+					Press(d, "button_Add_SubTheme");
+					var tree = (TreeView)Find(d, "treeView_Themes");
+					tree.SelectedNode = tree.SelectedNode.Nodes[0];
+					Press(d, "button_Edit");
+					var combo = (ComboBox)Find(d, "comboBox_CurrentProjectTheme");
+					combo.SelectedIndex = combo.Items.Count - 1;
+					tree.SelectedNode.Checked = true;
+					((TabControl)Find(d, "tabControl_Pages")).SelectedIndex = 1;
+					Press(d, "button_ConnectMT");
+				},
+				f => Type(f, rep),
+				f => { Type(f, "07", "textBox_Code"); Type(f, "Law", "textBox_Description"); },
+				f => { Type(f, "01", "textBox_Code"); Type(f, "Contracts", "textBox_Description"); },
+				f => { Type(f, "02", "textBox_Code"); Type(f, "Leases", "textBox_Description"); },
+				f => Type(f, other.Replace('\\', '/') + ".mt"));
+
+			Assert.Equal(rep, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"].Value);
+			Assert.Contains("<Code>07.02</Code>", File.ReadAllText(Path.Combine(Application.StartupPath, "Themes.xml")));
+
+			main.OpenMT(doc);
+
+			Assert.Equal(rep, CommonPlugin.CurrentRepositoryFile);
+			Assert.Equal("07.02", ProjectSettings.ThemeCode);
+			Assert.Equal(new[] { "07.02" }, ProjectSettings.ThemeCodes);
+			Assert.Contains(Found, Search(0));
+		}
+	}
+
+	public class RepositoryTests : Bench
+	{
+		[Fact]
+		public void SavedTranslationsAreFoundInTheRepositoryByAnotherProject()
+		{
+			main.OpenMT(MakeProject("memory", Manual, ManualRu));
+			Press(main, "toolStripMenuItem_AddToRepository");
+
+			main.OpenMT(MakeProject("new", new[] { Query }));
+
+			Assert.Contains(Found, Search(0));
+		}
+
+		[Fact]
+		public void SavingAgainWithoutRebuildingLeavesTheIndexBehindUntilItIsRebuilt()
+		{
+			string memory = MakeProject("memory", Manual, ManualRu);
+			main.OpenMT(memory);
+			Press(main, "toolStripMenuItem_AddToRepository");
+			main.OpenMT(MakeProject("more", new[] { "Open the door.", "Lock the door." }, "Откройте дверь", "Заприте дверь"));
+			Press(main, "toolStripMenuItem_AddToRepository");
+			main.OpenMT(memory);
+			var texts = Answering(() => Press(main, "toolStripMenuItem_AddToRepository"), f => Press(f, "No"));
+			main.OpenMT(MakeProject("new", new[] { Query }));
+
+			Assert.Equal(new[] { LocalizationEngine.LE.str("sure_replace_in_rep") }, texts);
+			Assert.DoesNotContain(Found, Search(0));
+			Press(main, "toolStripMenuItem_ReindexRepository");
+			Assert.Contains(Found, Search(0));
+		}
+	}
+}
