@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -79,6 +80,37 @@ namespace GALVEVEL.Tests
 			return document;
 		}
 
+		/// <summary>A Word document (Office Open XML) with one paragraph per text.</summary>
+		protected string MakeDocx(string name, params string[] paragraphs)
+		{
+			string path = Path.Combine(dir, name + ".docx");
+			using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+			{
+				using (var w = new StreamWriter(zip.CreateEntry("[Content_Types].xml").Open()))
+					w.Write("<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Override PartName=\"/word/document.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/></Types>");
+				using (var w = new StreamWriter(zip.CreateEntry("word/document.xml").Open()))
+					w.Write("<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body>"
+						+ string.Concat(paragraphs.Select(p => "<w:p><w:r><w:t>" + p + "</w:t></w:r></w:p>")) + "</w:body></w:document>");
+			}
+			return path;
+		}
+
+		/// <summary>Makes a project from a Word document the way the new-project dialog does.</summary>
+		protected string MakeDocxProject(string name, params string[] paragraphs)
+		{
+			string source = MakeDocx(name, paragraphs);
+			CommonPlugin.LoadFileExtentions();
+			string projPath = Path.Combine(dir, "proj-" + name);
+			var filter = new Filter_openxml(source, projPath, CommonPlugin.FilesFilterItems.First(f => f.use_filter == "openxml").filterFileParams, new Label(), new ProgressBar());
+			filter.originalLanguage = "English";
+			filter.translationLanguage = "Russian";
+			var paras = filter.ImportFile();
+			string document = projPath + "\\" + name + ".docx";
+			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, document, new ProgressBar(), new Label());
+			CommonPlugin.fileFormat = "docx";
+			return document;
+		}
+
 		protected static void Translate(string document, params string[] translations)
 		{
 			using (var conn = new SQLiteConnection("Data Source=" + document.Replace('\\', '/') + ".mt"))
@@ -129,7 +161,6 @@ namespace GALVEVEL.Tests
 					{
 						var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 						texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-Console.WriteLine("DBG modal " + f.GetType().Name + ": " + texts.Last());
 						using (start())
 						{
 							if (next < answers.Length) answers[next++](f);
@@ -251,6 +282,124 @@ Console.WriteLine("DBG modal " + f.GetType().Name + ": " + texts.Last());
 			Assert.DoesNotContain(Found, Search(0));
 			Press(main, "toolStripMenuItem_ReindexRepository");
 			Assert.Contains(Found, Search(0));
+		}
+	}
+
+	public class EngineTests : Bench
+	{
+		[Fact]
+		public void EngineCommandsAreOfferedOnceTheEngineStartsAndRunThroughIt()
+		{
+			var engine = (ToolStripMenuItem)typeof(GALVEVEL).GetField("toolStripMenuItem_Engine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+			Assert.False(engine.Enabled);
+			CommonPlugin.Promt = null; // as at the program's start: the first project starts the engine
+			main.OpenMT(MakeProject("proj", new[] { "Close the valve slowly." }));
+			Assert.True(engine.Enabled);
+
+			Press(main, "toolStripMenuItem_TranslatePromt");
+			foreach (string item in new[] { "toolStripMenuItem_ThemeTemplates", "toolStripMenuItem_CurrentSettings", "toolStripMenuItem_ReserveWord", "toolStripMenuItem_DictionaryEntry" })
+			{
+				Press(main, item);
+			}
+
+			Assert.StartsWith("[English-Russian: General] Close the valve slowly.", Find(CommonPlugin.google, "textBox_translated").Text);
+		}
+	}
+
+	public class TemplateTests : Bench
+	{
+		[Fact]
+		public void RegExTemplateSavedInTheEditorDraftsTheNextSentenceAndGoesToTheLibrary()
+		{
+			main.OpenMT(MakeProject("proj", new[] { "Close the valve slowly.", "Open the valve." }));
+			Press(main, "toolStripMenuItem_RegEx");
+			var row = CommonPlugin.regex_ds.NewRow();
+			row["description"] = "valve";
+			row["template_search"] = "valve";
+			row["template_replace"] = "клапан";
+			CommonPlugin.regex_ds.Rows.Add(row);
+			var grid = (DataGridView)Find(CommonPlugin.regex, "dataGridView_Project");
+			grid.CurrentCell = grid.Rows[0].Cells["template_search"];
+			Press(CommonPlugin.regex, "toolStripButton_ToLibrary");
+			Press(CommonPlugin.regex, "toolStripButton_Save");
+
+			Sentences.SetFocusedNode(Sentences.Nodes[1]);
+
+			Assert.Equal("Open the клапан.", Sentences.Nodes[1].GetValue(2).ToString().Trim());
+			Assert.Equal("клапан", new SQLiteCommand("select template_replace from user_regex", CommonPlugin.ProjectConnection).ExecuteScalar());
+			Assert.Equal("клапан", new SQLiteCommand("select template_replace from RegExTable order by ID desc", CommonPlugin.RegExConnection).ExecuteScalar());
+		}
+
+		[Fact]
+		public void PhrasePairsLearnedFromTranslationsAreListedInTheViewer()
+		{
+			main.OpenMT(MakeProject("proj", new[] { "Close the valve slowly." }));
+			CommonPlugin.ebmt_ProcessData("Close the valve slowly.", "Закройте клапан медленно.", "Open the valve slowly.", "Откройте клапан медленно.");
+			Press(main, "toolStripMenuItem_Ebmt");
+
+			var grid = (DataGridView)Find(CommonPlugin.ebmt, "dataGridView_Pairs");
+			Assert.Contains("the valve slowly=клапан медленно", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["sentence_part_original"].Value + "=" + r.Cells["sentence_part_translation"].Value));
+		}
+	}
+
+	public class ImportTranslationTests : Bench
+	{
+		private ImportFromTranslationFile pane;
+		private DataGridView grid;
+
+		private void Open()
+		{
+			main.OpenMT(MakeDocxProject("manual", "Close valve 7 slowly.", "Open the door.", "Call 112 now."));
+			Press(main, "toolStripMenuItem_ImportTranslation");
+			pane = (ImportFromTranslationFile)Find(main, "ImportFromTranslationFile");
+			grid = (DataGridView)Find(pane, "grid_data");
+		}
+
+		private void Import(params string[] paragraphs)
+		{
+			string translated = MakeDocx("translated", paragraphs);
+			Answering(() => Press(pane, "toolStripButton_ImportTranslation"), f => Type(f, translated.Replace('\\', '/')));
+		}
+
+		private void Select(params int[] rows)
+		{
+			grid.ClearSelection();
+			foreach (int r in rows) grid.Rows[r].Cells["TranslatedSentence"].Selected = true;
+		}
+
+		private string[] Column(string name)
+		{
+			return grid.Rows.Cast<DataGridViewRow>().Select(r => (r.Cells[name].Value ?? "").ToString().Trim()).ToArray();
+		}
+
+		[Fact]
+		public void TranslatedDocumentIsAlignedEditedAndWrittenIntoTheProject()
+		{
+			Open();
+			Import("Закройте клапан 7", "медленно.", "Откройте дверь.", "Звоните 112.");
+			Assert.Equal(new[] { "Закройте клапан 7", "медленно.", "Откройте дверь. Звоните 112." }, Column("TranslatedSentence"));
+
+			Select(2);
+			Answering(() => Press(pane, "toolStripButton_Cut"), f => ((TextBox)Find(f, "textBox_Text")).SelectionStart = "Откройте дверь.".Length);
+			Select(0, 1);
+			Press(pane, "toolStripButton_Join");
+			Answering(() => Press(pane, "toolStripButton_ImportToProject"));
+
+			Assert.Equal(new[] { "Закройте клапан 7 медленно.", "Откройте дверь.", "Звоните 112." }, Sentences.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.GetValue(2).ToString().Trim()));
+		}
+
+		[Fact]
+		public void RowsWhoseNumbersDifferAreFlaggedAndDeletingACellMovesTheColumnUp()
+		{
+			Open();
+			Import("Примечание переводчика.", "Закройте клапан 7 медленно.", "Откройте дверь.", "Звоните 112.");
+			Assert.Equal(new[] { "1", "1", "0" }, Column("Err"));
+
+			Select(0);
+			Press(pane, "cmdDeleteCells");
+
+			Assert.Equal(new[] { "Закройте клапан 7 медленно.", "Откройте дверь. Звоните 112.", "" }, Column("TranslatedSentence"));
+			Assert.Equal(new[] { "0", "1", "1" }, Column("Err"));
 		}
 	}
 }
