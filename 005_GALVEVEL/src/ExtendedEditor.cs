@@ -284,7 +284,12 @@ namespace GALVEVEL
 					break;
 				case "find_in_dictionary":
 					if(text!="")
+					{
+						// The helper is opened first when it is not open yet.
+						if(CommonPlugin.SHelper==null || CommonPlugin.SHelper.IsDisposed)
+							CommonPlugin.myMTForm.ShowHelp();
 						CommonPlugin.SHelper.FindInDictionary(text);
+					}
 					else
 						CommonPlugin.myMTForm.ShowHelp();
 					break;

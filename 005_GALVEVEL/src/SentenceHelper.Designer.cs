@@ -114,7 +114,7 @@ namespace GALVEVEL {
 			// 
 			// imageList1
 			// 
-			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			this.imageList1.Images.AddRange(new System.Drawing.Image[] { global::GALVEVEL.Properties.Resources.BlueBullet, global::GALVEVEL.Properties.Resources.RedBullet });
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "BlueBullet.bmp");
 			this.imageList1.Images.SetKeyName(1, "RedBullet.bmp");

@@ -1,8 +1,9 @@
 // Stand-in for SharpNLP (OpenNLP.Tools.Parser) in place of the treebank parser and its models:
 // a flat parse. The model folder and tag-dictionary options are accepted and not read; no model
 // file is needed. The sentence is tokenized by the rule-based tokenizer and its text is the
-// tokens joined by single spaces; the parse is a "TOP" node over one "S" node over one "TK" node
-// per token, each node spanning its part of that text.
+// tokens joined by single spaces; the parse is a "TOP" node over one "S" node over one word node
+// per token (type "X", the treebank's label for an unknown constituent, in place of the tagger's
+// part of speech) over its "TK" node, each node spanning its part of that text.
 using System.Collections.Generic;
 using OpenNLP.Tools.Tokenize;
 using OpenNLP.Tools.Util;
@@ -27,7 +28,8 @@ namespace OpenNLP.Tools.Parser
 			int start = 0;
 			foreach (string token in tokens)
 			{
-				tokenParses.Add(new Parse(text, new Span(start, start + token.Length), "TK", new Parse[0]));
+				Span span = new Span(start, start + token.Length);
+				tokenParses.Add(new Parse(text, span, "X", new Parse[] { new Parse(text, span, "TK", new Parse[0]) }));
 				start += token.Length + 1;
 			}
 			Span whole = new Span(0, text.Length);

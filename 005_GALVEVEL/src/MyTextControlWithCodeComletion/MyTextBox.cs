@@ -1552,10 +1552,9 @@ namespace MyTextControlWithCodeComletion
         }
 
         /// <summary>
-        /// Colours are built in the hidden ed_color and then copied into ed as RTF, which replaces
-        /// ed's font, colours and caret; the caret ends at 0. Assigning ed.Text drops ed's
-        /// formatting and leaves ed_color's own font, which is how a size changed on ed_color
-        /// reaches ed.
+        /// Colours are built in the hidden ed_color and then copied into ed with ed_color's font,
+        /// which replaces ed's font, colours and caret; the caret ends at 0. This is how a size
+        /// changed on ed_color reaches ed.
         /// </summary>
         public void CorrectColors()
         {
@@ -1632,7 +1631,16 @@ namespace MyTextControlWithCodeComletion
             #endregion
 
             ed_color.ResumeLayout();
-            ed.Rtf = ed_color.Rtf;
+            // Mono's RichTextBox writes broken RTF for letters past Latin-1 and for braces, so
+            // the colours go over character by character, with ed_color's font, not as RTF.
+            ed.Font = ed_color.Font;
+            ed.Text = ed_color.Text;
+            for (int i = 0; i < ed_color.TextLength; i++)
+            {
+                ed_color.Select(i, 1);
+                ed.Select(i, 1);
+                ed.SelectionColor = ed_color.SelectionColor;
+            }
             ed.SelectionStart = 0;
             ed.SelectionLength = 0;
         }

@@ -13,6 +13,31 @@ namespace GALVEVEL.Properties
             return new Bitmap(size, size);
         }
 
+        /// <summary>
+        /// The sentence helper's marks, drawn, since their colour tells found from not found: a blue
+        /// bullet for text in the local dictionaries, a red one for text not in them.
+        /// </summary>
+        internal static Bitmap BlueBullet
+        {
+            get { return Bullet(Color.Blue); }
+        }
+
+        internal static Bitmap RedBullet
+        {
+            get { return Bullet(Color.Red); }
+        }
+
+        private static Bitmap Bullet(Color color)
+        {
+            Bitmap bullet = Blank(16);
+            using (Graphics g = Graphics.FromImage(bullet))
+            using (Brush brush = new SolidBrush(color))
+            {
+                g.FillEllipse(brush, 4, 4, 8, 8);
+            }
+            return bullet;
+        }
+
         internal static Bitmap ADD_16
         {
             get { return Blank(16); }
