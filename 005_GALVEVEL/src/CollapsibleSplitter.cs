@@ -17,6 +17,29 @@ namespace GALVEVEL
             set { controlToHide = value; }
         }
 
+        private bool dragging;
+
+        /// <summary>
+        /// A press on the splitter of a collapsed control starts no drag, so the control keeps its
+        /// size for when the click brings it up (a drag there would size it to nothing).
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            dragging = controlToHide == null || controlToHide.Visible;
+            if (dragging)
+            {
+                base.OnMouseDown(e);
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (dragging)
+            {
+                base.OnMouseUp(e);
+            }
+        }
+
         protected override void OnClick(EventArgs e)
         {
             if (controlToHide != null)

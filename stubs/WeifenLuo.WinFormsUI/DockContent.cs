@@ -35,6 +35,15 @@ namespace WeifenLuo.WinFormsUI
 			dockPanel.ShowContent(this);
 		}
 
+		/// <summary>
+		/// Keeps the form at least one pixel wide and high: under Mono a hosted form that grows from
+		/// zero size while visible (a pane in a collapsed panel that is opened) recurses without end.
+		/// </summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			base.SetBoundsCore(x, y, System.Math.Max(width, 1), System.Math.Max(height, 1), specified);
+		}
+
 		/// <summary>Brings the content's tab back and to the front; a content outside any panel shows as a form.</summary>
 		public new void Show()
 		{

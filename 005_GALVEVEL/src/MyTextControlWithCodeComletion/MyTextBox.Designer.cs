@@ -155,7 +155,7 @@ namespace MyTextControlWithCodeComletion
             // 
             // label2
             // 
-            this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.label2.BackColor = System.Drawing.Color.LightGray;
             this.label2.Location = new System.Drawing.Point(3, 60);
             this.label2.Name = "label2";
@@ -178,7 +178,7 @@ namespace MyTextControlWithCodeComletion
             // 
             // ed_original_1
             // 
-            this.ed_original_1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.ed_original_1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ed_original_1.BackColor = System.Drawing.Color.White;
             this.ed_original_1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ed_original_1.Location = new System.Drawing.Point(3, 63);
