@@ -1,5 +1,6 @@
 // Stand-in for WordNet.Net (namespace Wnlib): the folder of the WordNet dictionary files. The
-// similarity stand-ins in WordsMatching compare words only, so nothing reads the files there.
+// similarity stand-ins in WordsMatching compare words only and read no files there; 005's synonym
+// dialog reads its index and data files.
 namespace Wnlib
 {
 	public class WNCommon

@@ -251,6 +251,7 @@ namespace GALVEVEL.Tests
 			Key(Keys.Add, true);
 			Assert.Equal(size + 0.5f, ed.Font.Size);
 			Assert.Equal((size + 0.5f).ToString(), Saved("editor_font_size"));
+			CommonPlugin.SaveSetting("editor_font_size", "");
 		}
 
 		[Fact]
