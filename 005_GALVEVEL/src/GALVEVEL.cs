@@ -217,6 +217,8 @@ namespace GALVEVEL
         {
             if (CommonPlugin.myMTForm != null)
             {
+                // The panes live in the project window's bottom panel, which starts collapsed.
+                CommonPlugin.myMTForm.dockPanel1.Show();
                 switch ((string)((ToolStripItem)sender).Tag)
                 {
                     case "editor": CommonPlugin.extendedEditor.Show(); break;

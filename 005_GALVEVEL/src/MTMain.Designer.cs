@@ -778,7 +778,7 @@ namespace GALVEVEL
         private System.Windows.Forms.ToolStripMenuItem cmdColor_Red;
         private System.Windows.Forms.ImageList imageList1;
         private CollapsibleSplitter collapsibleSplitter1;
-        private WeifenLuo.WinFormsUI.DockPanel dockPanel1;
+        internal WeifenLuo.WinFormsUI.DockPanel dockPanel1;
         private System.Windows.Forms.Timer timer_StartUp;
         private System.Windows.Forms.Timer timer_BackGround;
         private System.Windows.Forms.Button button1;
