@@ -395,13 +395,13 @@ namespace GALVEVEL
                     }
                 case "set_autoexpand_true":
                     {
-                        // Index 1 turns auto-expand on and index 0 turns it off.
-                        toolStripComboBox_AutoExpandSubSections.SelectedIndex=1;
+                        // Index 0 turns auto-expand on and index 1 turns it off.
+                        toolStripComboBox_AutoExpandSubSections.SelectedIndex=0;
                         break;
                     }
                 case "set_autoexpand_false":
                     {
-                        toolStripComboBox_AutoExpandSubSections.SelectedIndex = 0;
+                        toolStripComboBox_AutoExpandSubSections.SelectedIndex = 1;
                         break;
                     }
 

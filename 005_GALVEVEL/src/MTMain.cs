@@ -768,10 +768,7 @@ namespace GALVEVEL
             {                
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode o in node.Nodes)
                 {
-                    // savingNodesCnt is read here before the child's own increment, so it still
-                    // holds this node's ID only for the first child. Later children get the ID of
-                    // the last row written under the earlier sibling's subtree.
-                    ProcessSavingNode(o, ref ds, savingNodesCnt);
+                    ProcessSavingNode(o, ref ds, Convert.ToInt32(curRow["ID"]));
                 }
             }
             UpdateProgress();

@@ -529,6 +529,9 @@ namespace GALVEVEL
             }
 
             ed.Rtf = ed_color.Rtf;
+            // Mono's RichTextBox writes characters above 255 into RTF as it cannot read them back
+            // (Cyrillic comes back as hex digits): then the text is kept without the colours.
+            if (ed.Text != ed_color.Text) ed.Text = ed_color.Text;
             ed.SelectionStart = _selectionStart;
 
             ed.Focus();

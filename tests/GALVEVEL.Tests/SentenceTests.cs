@@ -1,0 +1,397 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace GALVEVEL.Tests
+{
+	/// <summary>
+	/// The main window with a simple XML project open, as StartTests makes it; a user who
+	/// answers the dialogs; the main window's menu items by name.
+	/// </summary>
+	public abstract class ProjectWindow : IDisposable
+	{
+		protected readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
+		protected GALVEVEL main;
+		protected MTMain mt;
+
+		protected ProjectWindow()
+		{
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
+			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
+			main = new GALVEVEL();
+			main.Show();
+		}
+
+		public void Dispose()
+		{
+			Answering(() => main.Dispose(), DialogResult.No);
+			// The learned pairs and templates are the program's (static) state.
+			CommonPlugin.ebmt_ds.Rows.Clear();
+			CommonPlugin.RegEx_templates.Clear();
+			File.Delete(Path.Combine(Application.StartupPath, "layout.xml"));
+			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>A Word 2003 XML document; each paragraph is a list of runs.</summary>
+		protected void OpenWord(params string[][] paragraphs)
+		{
+			string source = Path.Combine(dir, "doc.xml"), xml = "";
+			foreach (string[] runs in paragraphs)
+				xml += "<w:p><w:r><w:t>" + string.Join("</w:t></w:r><w:r><w:t>", runs) + "</w:t></w:r></w:p>";
+			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><w:wordDocument xmlns:w=\"http://schemas.microsoft.com/office/word/2003/wordml\"><w:body>" + xml + "</w:body></w:wordDocument>");
+			string projPath = Path.Combine(dir, "proj");
+			var filter = new Filter_docx_ext(source, projPath, new Label(), new ProgressBar());
+			filter.sourceLanguage = "English";
+			filter.targetLanguage = "Russian";
+			var paras = filter.ImportFile();
+			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, projPath + "\\doc.xml", new ProgressBar(), new Label());
+			CommonPlugin.fileFormat = "docxml";
+			main.OpenMT(projPath + "\\doc.xml");
+			mt = CommonPlugin.myMTForm;
+			Application.DoEvents();
+		}
+
+		protected void Open(params string[] paragraphs)
+		{
+			string source = Path.Combine(dir, "doc.xml");
+			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc><p>" + string.Join("</p><p>", paragraphs) + "</p></doc>");
+			string projPath = Path.Combine(dir, "proj");
+			var filter = new Filter_SimpleXML(source, projPath, new Label(), new ProgressBar());
+			filter.originalLanguage = "English";
+			filter.translationLanguage = "Russian";
+			var paras = filter.ImportFile();
+			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, projPath + "\\doc.xml", new ProgressBar(), new Label());
+			CommonPlugin.fileFormat = "simplexml";
+			main.OpenMT(projPath + "\\doc.xml");
+			mt = CommonPlugin.myMTForm;
+			Application.DoEvents();
+		}
+
+		protected TreeListNode N(int i) { return mt.sectionsList.Nodes[i]; }
+
+		protected string Text(int i, int column = 2) { object o = N(i).GetValue(column); return o == null ? null : o.ToString().TrimEnd(); }
+
+		/// <summary>Saves the project through the File menu and reads one value from its database.</summary>
+		protected object Saved(string sql)
+		{
+			Item("toolStripMenuItem_SaveProject").PerformClick();
+			using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "proj", "doc.xml.mt")))
+			using (var cmd = conn.CreateCommand())
+			{
+				conn.Open();
+				cmd.CommandText = sql;
+				return cmd.ExecuteScalar();
+			}
+		}
+
+		/// <summary>A key as the user presses it in the list's cell editor (F2 opens it).</summary>
+		protected void Key(Keys key, char typed = '\0')
+		{
+			while (mt.sectionsList.FocusedColumn != mt.sectionsList.Columns[2]) Raise(mt.sectionsList, "OnKeyDown", new KeyEventArgs(Keys.Right));
+			if (mt.sectionsList.ActiveEditor == null) Raise(mt.sectionsList, "OnKeyDown", new KeyEventArgs(Keys.F2));
+			Raise(mt.sectionsList.ActiveEditor, "OnKeyDown", new KeyEventArgs(key));
+			if (typed != '\0') Raise(mt.sectionsList.ActiveEditor, "OnKeyPress", new KeyPressEventArgs(typed));
+			if (mt.sectionsList.ActiveEditor != null) Raise(mt.sectionsList.ActiveEditor, "OnKeyUp", new KeyEventArgs(key));
+		}
+
+		protected static void Raise(System.Windows.Forms.Control c, string method, EventArgs e)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+		}
+
+		protected static void Click(System.Windows.Forms.Control form, string name) { ((IButtonControl)form.Controls.Find(name, true)[0]).PerformClick(); }
+
+		/// <summary>Gives the focus to sentence i (from another one, so the focus handler runs).</summary>
+		protected void Focus(int i)
+		{
+			mt.sectionsList.FocusedNode = null;
+			mt.sectionsList.FocusedNode = N(i);
+		}
+
+		protected ToolStripItem Context(string name) { return mt.sectionsList.ContextMenuStrip.Items[name]; }
+
+		protected ToolStripMenuItem Item(string name, ToolStripItemCollection items = null)
+		{
+			foreach (ToolStripMenuItem item in (items ?? main.Controls.OfType<MenuStrip>().First().Items).OfType<ToolStripMenuItem>())
+			{
+				ToolStripMenuItem found = item.Name == name ? item : Item(name, item.DropDownItems);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Runs the action as a user who answers each modal dialog: fill (when given) works on the
+		/// dialog (one step at a time, outside the timer, so that the dialogs it opens get answered
+		/// too) and closes it; a message box gets the answer.
+		/// </summary>
+		protected static List<string> Answering(Action action, DialogResult answer = DialogResult.Yes, Action<Form> fill = null)
+		{
+			List<string> texts = new List<string>();
+			bool busy = false;
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+				{
+					var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
+					if (text != null || fill == null) f.DialogResult = answer;
+					else if (!busy)
+					{
+						busy = true;
+						f.BeginInvoke((Action)delegate { fill(f); busy = false; });
+					}
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return texts;
+		}
+	}
+
+	public class SentenceTests : ProjectWindow
+	{
+		[Fact]
+		public void DraftsFromProjectMemory()
+		{
+			OpenWord(new[] { "Open the main file now." }, new[] { "Open the main file now and close it." });
+			N(0).SetValue(2, "Откройте главный файл сейчас.");
+			Focus(1);
+			Assert.Equal("Откройте главный файл сейчас and close it.", Text(1));
+		}
+
+		[Fact]
+		public void DraftsShortLearnedPairsLastWithTheCaseOfTheSource()
+		{
+			OpenWord(new[] { "Open the main file now." });
+			CommonPlugin.ebmt_ds.Rows.Add(null, "main file", "ГЛАВНЫЙ файл", 9);
+			Focus(0);
+			Assert.Equal("Open the главный файл now.", Text(0));
+		}
+
+		[Theory]
+		[InlineData(0, "Open 3 файлов now.")]
+		[InlineData(1, "Open 3 файлы now.")]
+		public void TemplatesAndGlossaryInTheConfiguredOrder(int chain, string draft)
+		{
+			OpenWord(new[] { "Open 3 files now." });
+			// What LoadSegmentsSubstitutionOrder makes of SegmentsChain (a setting written in the
+			// runner's process is not read back there).
+			CommonPlugin.SegmentsSubstitutionOrder = chain;
+			Item("toolStripMenuItem_PaneGlossary").PerformClick();
+			Assert.Equal(2, CommonPlugin.userSegments.pasteMode);
+			CommonPlugin.userSegments.AddSegment("files", "файлы", true, false);
+			CommonPlugin.regex_ds.Rows.Add(null, "", @"(\d+) files", "$1 файлов", 1, CommonPlugin.projectID, 0, 0, 0, 1);
+			CommonPlugin.Recreate_RegEx_templates();
+			Focus(0);
+			Assert.Equal(draft, Text(0));
+		}
+
+		[Fact]
+		public void BatchTranslatesWithTheChosenOptions()
+		{
+			OpenWord(new[] { "Open the main file now." }, new[] { "Open the main file now and close it." }, new[] { "Open the main file now or later." });
+			N(0).SetValue(2, "Откройте главный файл сейчас.");
+			N(2).SetValue(2, "Старый перевод.");
+			Answering(() => Item("toolStripMenuItem_TranslateAll").PerformClick(), fill: f =>
+			{
+				((CheckBox)f.Controls.Find("checkBox_EmptySections", true)[0]).Checked = true;
+				((CheckBox)f.Controls.Find("checkBox_PasteNew", true)[0]).Checked = false;
+				Click(f, "button_OK");
+			});
+			Assert.Equal("Откройте главный файл сейчас and close it.", Text(1));
+			Assert.Equal("Старый перевод.", Text(2));
+		}
+
+		[Fact]
+		public void FillsFromTheGlossaryWithF11AndWithTagsWithF12()
+		{
+			OpenWord(new[] { "Intro." }, new[] { "Save ", "the file", " now." });
+			CommonPlugin.userSegments.AddSegment("file", "файл", true, false);
+			Focus(1);
+			Answering(() => Key(Keys.F11));
+			Assert.Equal("Save the файл now.", Text(1));
+			Answering(() => Item("toolStripMenuItem_CopySegmentsTags").PerformClick());
+			Assert.Equal("{0}Save {/0}{1}the файл{/1}{2} now.{/2}", Text(1));
+		}
+
+		[Fact]
+		public void CopiesSourceTagsOrTaggedTextWithF5F6F7()
+		{
+			OpenWord(new[] { "Intro." }, new[] { "Save ", "the file", " now." });
+			Focus(1);
+			Key(Keys.F5);
+			Assert.Equal("Save the file now.", Text(1));
+			Assert.Contains("has_translation", string.Join("", Answering(() => Key(Keys.F6), DialogResult.Yes)).Replace(LocalizationEngine.LE.str("has_translation"), "has_translation"));
+			Assert.Equal("{0}{/0} {1}{/1} {2}{/2}", Text(1));
+			Answering(() => Item("toolStripMenuItem_CopyTextWithTags").PerformClick());
+			Assert.Equal("{0}Save {/0}{1}the file{/1}{2} now.{/2}", Text(1));
+		}
+
+		[Fact]
+		public void TypesATagPairWithWinAndDigits()
+		{
+			OpenWord(new[] { "Intro." }, new[] { "Save ", "the file", " now." });
+			Focus(1);
+			main.Activate();
+			Key(Keys.LWin, '1');
+			for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+			Assert.Equal("{1}{/1}", mt.sectionsList.EditingValue);
+		}
+
+		[Fact]
+		public void RemovesASentence()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." }, new[] { "Three." });
+			Focus(1);
+			Answering(() => Item("toolStripMenuItem_RemoveSection").PerformClick());
+			Assert.Equal(2L, Saved("select count(*) from sections"));
+			Assert.Equal("Three.", Text(1, 0));
+		}
+
+		[Fact]
+		public void MergesWithThePreviousSentence()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." }, new[] { "Three." });
+			N(0).SetValue(2, "Раз.");
+			N(1).SetValue(2, "Два.");
+			Focus(1);
+			Answering(() => Item("toolStripMenuItem_ConcateSection").PerformClick());
+			Assert.Matches(@"^One\. +Two\.\s*$", (string)Saved("select section_original from sections where id = 1"));
+			Assert.Equal("Раз. Два.", Text(0));
+			Assert.Equal(2, mt.sectionsList.Nodes.Count);
+		}
+
+		[Fact]
+		public void SplitsASentenceIntoSubSections()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two and three." });
+			Focus(1);
+			Answering(() => Item("toolStripMenuItem_SplitSection").PerformClick(), fill: f =>
+			{
+				((NumericUpDown)f.Controls.Find("numericUpDown_Count", true)[0]).Value = 2;
+				Click(f, "button_OK");
+			});
+			Assert.Equal(2, N(1).Nodes.Count);
+			Assert.Equal(2L, Saved("select count(*) from sections where ParentID = 2"));
+		}
+
+		[Fact]
+		public void SetsTheStatusColour()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." });
+			Focus(1);
+			Context("cmdColor_Green").PerformClick();
+			Assert.Equal(2L, Convert.ToInt64(Saved("select section_status from sections where id = 2")));
+			Context("cmdColor_Red").PerformClick();
+			Assert.Equal("3", Text(1, 9));
+		}
+
+		[Fact]
+		public void KeepsTheSectionNote()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." });
+			Focus(1);
+			Raise(mt.sectionsList, "OnDoubleClick", EventArgs.Empty);
+			CommonPlugin.noteToAdd.NoteText = "check the term";
+			CommonPlugin.noteToAdd.Close();
+			Assert.Equal("check the term", Saved("select section_note from sections where id = 2"));
+		}
+
+		[Fact]
+		public void LocksAndUnlocksTheSourceColumn()
+		{
+			OpenWord(new[] { "One." });
+			bool editable = mt.sectionsList.Columns[0].OptionsColumn.AllowEdit;
+			Context("BloackUnblockOriginalColumn").PerformClick();
+			Assert.NotEqual(editable, mt.sectionsList.Columns[0].OptionsColumn.AllowEdit);
+			Context("BloackUnblockOriginalColumn").PerformClick();
+			Assert.Equal(editable, mt.sectionsList.Columns[0].OptionsColumn.AllowEdit);
+		}
+
+		[Fact]
+		public void ShowsColumnsFontsAndExpandsSubSections()
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." });
+			Item("toolStripMenuItem_ShowMainColumns").PerformClick();
+			Assert.Equal(-1, mt.sectionsList.Columns[1].VisibleIndex);
+			Item("toolStripMenuItem_ShowAllColumns").PerformClick();
+			Assert.Equal(1, mt.sectionsList.Columns[1].VisibleIndex);
+			Item("toolStripMenuItem_FontLarge").PerformClick();
+			Assert.True(mt.sectionsList.Appearance.Row.Font.Size > 9);
+			Item("toolStripMenuItem_FontNormal").PerformClick();
+			Assert.Equal(8.25f, mt.sectionsList.Appearance.Row.Font.Size);
+
+			mt.AddSubSection(N(0), "sub");
+			CheckBox expand = main.Controls.Find("checkBox_ExpandSections", true).OfType<CheckBox>().First();
+			foreach (bool on in new[] { true, false })
+			{
+				expand.Checked = on;
+				N(0).Expanded = false;
+				Focus(1);
+				Focus(0);
+				Assert.Equal(on, N(0).Expanded);
+			}
+		}
+
+		[Theory]
+		[InlineData("radioButton_En", 0, "Open the flie now.", "file")]
+		[InlineData("radioButton_Ru", 2, "Этот новый фаил.", "файл")]
+		public void ChecksTheSpellingOfSourceOrTranslation(string language, int column, string text, string word)
+		{
+			OpenWord(new[] { "One." }, new[] { "Two." });
+			N(1).SetValue(column, text);
+			Focus(1);
+			bool started = false;
+			var texts = Answering(() => Item("toolStripMenuItem_Orfography").PerformClick(), fill: f =>
+			{
+				if (!started)
+				{
+					started = true;
+					((RadioButton)f.Controls.Find(language, true)[0]).Checked = true;
+					((RadioButton)f.Controls.Find("radioButton_Current", true)[0]).Checked = true;
+					Click(f, "button_Start");
+				}
+				else if (f.Controls.Find("button_Replace", true)[0].Enabled)
+				{
+					f.Controls.Find("textBox_Replace", true)[0].Text = word;
+					Click(f, "button_Replace");
+				}
+				else f.Close();
+			});
+			Assert.Equal(text.Replace(text.Split(' ')[2].TrimEnd('.'), word), Text(1, column));
+			Assert.Contains(LocalizationEngine.LE.str("spellcheck_completed"), texts);
+		}
+
+		[Fact]
+		public void ShowsTheTagsOfTheSentence()
+		{
+			OpenWord(new[] { "Intro." }, new[] { "Save ", "the file", " now." });
+			Focus(1);
+			Assert.Contains("{1} the file{/1}", string.Join("|", CommonPlugin.sentenceTags.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text)));
+		}
+
+		[Fact]
+		public void ProjectMemoryHitsBelowTheMinimumScoreAreLeftOut()
+		{
+			OpenWord(new[] { "Open the main file now." }, new[] { "Close the door." }, new[] { "Open the main file now and close it." });
+			float best = 0.01f;
+			var hits = mt.FindSegmentsByIndex("Open the main file now", "0", ref best);
+			Assert.Equal(3, hits.Count);
+			Assert.True(best > 0.01f && best <= 1f);
+			float min = best;
+			var top = mt.FindSegmentsByIndex("Open the main file now", "0", ref min);
+			Assert.InRange(top.Count, 1, 2);
+			Assert.Equal(best, min);
+		}
+	}
+}
