@@ -39,6 +39,7 @@ namespace GALVEVEL
             this.toolStripMenuItem_CopyTextWithTags = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_CopySegments = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_CopySegmentsTags = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_InsertRepetitions = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItem_ConcateSection = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_SplitSection = new System.Windows.Forms.ToolStripMenuItem();
@@ -167,6 +168,7 @@ namespace GALVEVEL
             this.toolStripMenuItem_CopyTextWithTags,
             this.toolStripMenuItem_CopySegments,
             this.toolStripMenuItem_CopySegmentsTags,
+            this.toolStripMenuItem_InsertRepetitions,
             this.toolStripSeparator3,
             this.toolStripMenuItem_ConcateSection,
             this.toolStripMenuItem_SplitSection,
@@ -217,6 +219,12 @@ namespace GALVEVEL
             this.toolStripMenuItem_CopySegmentsTags.Text = "Подставить сегменты с тегами";
             this.toolStripMenuItem_CopySegmentsTags.Tag = "copy_segments_tags";
             this.toolStripMenuItem_CopySegmentsTags.Click += new System.EventHandler(this.command_Click);
+            // 
+            // toolStripMenuItem_InsertRepetitions
+            // 
+            this.toolStripMenuItem_InsertRepetitions.Name = "toolStripMenuItem_InsertRepetitions";
+            this.toolStripMenuItem_InsertRepetitions.Text = "Вставить переводы повторов";
+            this.toolStripMenuItem_InsertRepetitions.Click += new System.EventHandler(this.toolStripMenuItem_InsertRepetitions_Click);
             // 
             // toolStripMenuItem_ConcateSection
             // 
@@ -485,6 +493,7 @@ namespace GALVEVEL
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CopyTextWithTags;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CopySegments;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_CopySegmentsTags;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_InsertRepetitions;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ConcateSection;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SplitSection;

@@ -113,6 +113,14 @@ namespace GALVEVEL
             }
         }
 
+        private void toolStripMenuItem_InsertRepetitions_Click(object sender, EventArgs e)
+        {
+            if (CommonPlugin.myMTForm != null)
+            {
+                CommonPlugin.myMTForm.InsertRepetitions();
+            }
+        }
+
         private void toolStripMenuItem_CloseProject_Click(object sender, EventArgs e)
         {
             CloseProject();

@@ -605,8 +605,28 @@ namespace GALVEVEL
         {
         }
 
+        /// <summary>
+        /// Fills the empty translations of repeated sentences: a sentence without a translation
+        /// gets the first translation found for the same source (compared trimmed) among the
+        /// top-level sentences.
+        /// </summary>
         public void InsertRepetitions()
         {
+            Dictionary<string, string> translations = new Dictionary<string, string>();
+            foreach (TreeListNode node in sectionsList.Nodes)
+            {
+                object rus = node.GetValue(2);
+                string eng = node.GetValue(0).ToString().Trim();
+                if (rus != null && rus.ToString().Trim() != "" && !translations.ContainsKey(eng))
+                    translations.Add(eng, rus.ToString());
+            }
+            foreach (TreeListNode node in sectionsList.Nodes)
+            {
+                object rus = node.GetValue(2);
+                string eng = node.GetValue(0).ToString().Trim();
+                if ((rus == null || rus.ToString().Trim() == "") && translations.ContainsKey(eng))
+                    node.SetValue(2, translations[eng]);
+            }
         }
 
         /// <summary>
@@ -693,8 +713,23 @@ namespace GALVEVEL
             return sectionsList.Nodes;
         }
 
+        /// <summary>
+        /// A translation given to one sentence goes to the other top-level sentences with the same
+        /// source (compared trimmed) that have none yet; the sentence named sectionNotInclude
+        /// (column 4) is left out. A translation already there is kept, so a draft made on focus
+        /// never replaces the work on a repeat.
+        /// </summary>
         private void ChangeOtherSimilarNodes(string engText, string rusText, string sectionNotInclude)
         {
+            if (rusText.Trim() == "") return;
+            foreach (TreeListNode node in sectionsList.Nodes)
+            {
+                if (node.GetValue(4).ToString() == sectionNotInclude || node.GetValue(0).ToString().Trim() != engText.Trim())
+                    continue;
+                object old = node.GetValue(2);
+                if (old == null || old.ToString().Trim() == "")
+                    node.SetValue(2, rusText);
+            }
         }
 
         private void timer_BackGround_Tick(object sender, EventArgs e)

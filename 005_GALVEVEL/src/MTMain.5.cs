@@ -190,7 +190,13 @@ namespace GALVEVEL {
 		private void ShowTip1(DevExpress.XtraTreeList.Nodes.TreeListNode node) {
 		}
 
+        /// <summary>
+        /// F8: the tags view is shown or hidden as bShowTags says.
+        /// </summary>
         private void SwitchVisualTips() {
+            if (CommonPlugin.sentenceTags == null) return;
+            if (bShowTags) CommonPlugin.sentenceTags.Show();
+            else CommonPlugin.sentenceTags.Hide();
         }
 
 	}

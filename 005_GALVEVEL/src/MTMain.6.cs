@@ -108,24 +108,18 @@ namespace GALVEVEL
                         {
 
                             // Only tags present in the current source segment can be inserted; any
-                            // other number shows a warning. Braces are SendKeys syntax, so literal
-                            // ones are sent as "{{}" and "{}}".
+                            // other number shows a warning. The pair is typed into the cell editor
+                            // (SendKeys under Mono takes no brace escapes and reaches no window
+                            // without a window manager).
                             if (currentSectionTags.Contains("{" + tagNumber + "}"))
                             {
                                 // Write opening and closing tags
-                                System.Windows.Forms.SendKeys.Send("{{}");
-                                System.Windows.Forms.SendKeys.Send(tagNumber);
-                                System.Windows.Forms.SendKeys.Send("{}}");
-                                System.Windows.Forms.SendKeys.Send("{{}");
-                                System.Windows.Forms.SendKeys.Send("/");
-                                System.Windows.Forms.SendKeys.Send(tagNumber);
-                                System.Windows.Forms.SendKeys.Send("{}}");
-                                // set cursor back
-                                System.Windows.Forms.SendKeys.Send("{LEFT 3}");
+                                foreach (char c in "{" + tagNumber + "}{/" + tagNumber + "}")
+                                    sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs(c));
                                 // The caret ends before the closing tag, which is 3 characters
                                 // plus the digits. For tagNumber "12", the text "{12}{/12}" is
                                 // typed and the caret moves 5 left, landing between the tags.
-                                System.Windows.Forms.SendKeys.Send("{LEFT " + tagNumber.Length.ToString() + "}");
+                                sectionsList.ActiveEditor.SelectionStart -= 3 + tagNumber.Length;
                             }
                             else
                             {

@@ -60,6 +60,8 @@ namespace WeifenLuo.WinFormsUI
 		{
 			tabs.TabPages.Remove(content.Page);
 			tabs.Visible = tabs.TabPages.Count > 0;
+			// As in the library, a hidden content is not visible until shown again.
+			content.Visible = false;
 		}
 
 		private void RemoveContent(DockContent content)

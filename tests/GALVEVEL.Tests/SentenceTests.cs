@@ -242,10 +242,10 @@ namespace GALVEVEL.Tests
 		{
 			OpenWord(new[] { "Intro." }, new[] { "Save ", "the file", " now." });
 			Focus(1);
-			main.Activate();
 			Key(Keys.LWin, '1');
-			for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 			Assert.Equal("{1}{/1}", mt.sectionsList.EditingValue);
+			Assert.Equal(3, mt.sectionsList.ActiveEditor.SelectionStart);
+			Assert.Contains(string.Format(LocalizationEngine.LE.str("missing_tag"), 7), Answering(() => Key(Keys.LWin, '7')));
 		}
 
 		[Fact]
@@ -392,6 +392,56 @@ namespace GALVEVEL.Tests
 			var top = mt.FindSegmentsByIndex("Open the main file now", "0", ref min);
 			Assert.InRange(top.Count, 1, 2);
 			Assert.Equal(best, min);
+		}
+
+		[Fact]
+		public void RepeatsTakeTheTranslationGivenToOneOfThem()
+		{
+			OpenWord(new[] { "Save it." }, new[] { "Close it." }, new[] { "Save it." }, new[] { "Close it." });
+			N(1).SetValue(2, "Закройте.");
+			Assert.Equal("Закройте.", Text(3));
+			CommonPlugin.bAnalizing = true;
+			N(0).SetValue(2, "Сохраните.");
+			CommonPlugin.bAnalizing = false;
+			Assert.Equal("", Text(2));
+			Item("toolStripMenuItem_InsertRepetitions").PerformClick();
+			Assert.Equal("Сохраните.", Text(2));
+		}
+
+		[Fact]
+		public void F8HidesAndShowsTheTagsView()
+		{
+			OpenWord(new[] { "Intro." });
+			Item("toolStripMenuItem_PaneTags").PerformClick();
+			Key(Keys.F8);
+			Assert.False(CommonPlugin.sentenceTags.Visible);
+			Key(Keys.F8);
+			Assert.True(CommonPlugin.sentenceTags.Visible);
+		}
+
+		[Fact]
+		public void SpellCheckReplacesAWordEverywhere()
+		{
+			OpenWord(new[] { "The flie is here." }, new[] { "A flie." });
+			bool started = false;
+			Answering(() => Item("toolStripMenuItem_Orfography").PerformClick(), fill: f =>
+			{
+				if (!started)
+				{
+					started = true;
+					((RadioButton)f.Controls.Find("radioButton_En", true)[0]).Checked = true;
+					((RadioButton)f.Controls.Find("radioButton_AllSections", true)[0]).Checked = true;
+					Click(f, "button_Start");
+				}
+				else if (f.Controls.Find("button_ReplaceAll", true)[0].Enabled)
+				{
+					f.Controls.Find("textBox_Replace", true)[0].Text = "file";
+					Click(f, "button_ReplaceAll");
+				}
+				else f.Close();
+			});
+			Assert.Equal("The file is here.", Text(0, 0));
+			Assert.Equal("A file.", Text(1, 0));
 		}
 	}
 }
