@@ -17,6 +17,7 @@ namespace GALVEVEL.Tests
 		protected readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
 		protected GALVEVEL main;
 		protected MTMain mt;
+		protected string project = "proj";
 
 		protected ProjectWindow()
 		{
@@ -46,7 +47,7 @@ namespace GALVEVEL.Tests
 			foreach (string[] runs in paragraphs)
 				xml += "<w:p><w:r><w:t>" + string.Join("</w:t></w:r><w:r><w:t>", runs) + "</w:t></w:r></w:p>";
 			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><w:wordDocument xmlns:w=\"http://schemas.microsoft.com/office/word/2003/wordml\"><w:body>" + xml + "</w:body></w:wordDocument>");
-			string projPath = Path.Combine(dir, "proj");
+			string projPath = Path.Combine(dir, project);
 			var filter = new Filter_docx_ext(source, projPath, new Label(), new ProgressBar());
 			filter.sourceLanguage = "English";
 			filter.targetLanguage = "Russian";
@@ -82,7 +83,7 @@ namespace GALVEVEL.Tests
 		protected object Saved(string sql)
 		{
 			Item("toolStripMenuItem_SaveProject").PerformClick();
-			using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "proj", "doc.xml.mt")))
+			using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, project, "doc.xml.mt")))
 			using (var cmd = conn.CreateCommand())
 			{
 				conn.Open();
@@ -442,6 +443,34 @@ namespace GALVEVEL.Tests
 			});
 			Assert.Equal("The file is here.", Text(0, 0));
 			Assert.Equal("A file.", Text(1, 0));
+		}
+
+		[Fact]
+		public void DraftsFromTheRepositoryAndFromAnAttachedProject()
+		{
+			// a repository of some size: scores grow with the number of documents
+			OpenWord(new[] { "Open the main file now." }, new[] { "Close the small door today." }, new[] { "Red." }, new[] { "Green." }, new[] { "Blue." }, new[] { "White." }, new[] { "Black." }, new[] { "Grey." });
+			CommonPlugin.SetRepository(Path.Combine(dir, "test.rep"));
+			N(0).SetValue(2, "Откройте главный файл сейчас.");
+			for (int i = 2; i < 8; i++) N(i).SetValue(2, "Цвет " + i + ".");
+			Item("toolStripMenuItem_AddToRepository").PerformClick();
+			N(1).SetValue(2, "Закройте маленькую дверь сегодня.");
+			Saved("select 1");
+			string attached = Path.Combine(dir, project) + "\\doc.xml";
+
+			project = "b";
+			OpenWord(new[] { "Intro." }, new[] { "Open the main file now and go." }, new[] { "Close the small door today and go." });
+			CommonPlugin.SetRepository(Path.Combine(dir, "test.rep"));
+			Focus(1);
+			Assert.Equal("Откройте главный файл сейчас and go.", Text(1));
+			Focus(2);
+			Assert.Equal("", Text(2) ?? "");
+			// as the settings page of attached projects does
+			ProjectSettings.SaveExternalMT(new List<string> { attached });
+			mt.CheckForAttachedMT();
+			Focus(1);
+			Focus(2);
+			Assert.Equal("Закройте маленькую дверь сегодня and go.", Text(2));
 		}
 	}
 }
