@@ -9,8 +9,8 @@ using Xunit;
 namespace GALVEVEL.Tests
 {
 	/// <summary>
-	/// The main window with a simple XML project open, as StartTests makes it; a user who
-	/// answers the dialogs; the main window's menu items by name.
+	/// The main window with a project made from a Word 2003 XML document (as the new-project
+	/// dialog makes it); a user who answers the dialogs; the main window's menu items by name.
 	/// </summary>
 	public abstract class ProjectWindow : IDisposable
 	{
@@ -54,22 +54,6 @@ namespace GALVEVEL.Tests
 			var paras = filter.ImportFile();
 			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, projPath + "\\doc.xml", new ProgressBar(), new Label());
 			CommonPlugin.fileFormat = "docxml";
-			main.OpenMT(projPath + "\\doc.xml");
-			mt = CommonPlugin.myMTForm;
-			Application.DoEvents();
-		}
-
-		protected void Open(params string[] paragraphs)
-		{
-			string source = Path.Combine(dir, "doc.xml");
-			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc><p>" + string.Join("</p><p>", paragraphs) + "</p></doc>");
-			string projPath = Path.Combine(dir, "proj");
-			var filter = new Filter_SimpleXML(source, projPath, new Label(), new ProgressBar());
-			filter.originalLanguage = "English";
-			filter.translationLanguage = "Russian";
-			var paras = filter.ImportFile();
-			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, projPath + "\\doc.xml", new ProgressBar(), new Label());
-			CommonPlugin.fileFormat = "simplexml";
 			main.OpenMT(projPath + "\\doc.xml");
 			mt = CommonPlugin.myMTForm;
 			Application.DoEvents();
@@ -232,7 +216,7 @@ namespace GALVEVEL.Tests
 			Focus(1);
 			Key(Keys.F5);
 			Assert.Equal("Save the file now.", Text(1));
-			Assert.Contains("has_translation", string.Join("", Answering(() => Key(Keys.F6), DialogResult.Yes)).Replace(LocalizationEngine.LE.str("has_translation"), "has_translation"));
+			Assert.Contains(LocalizationEngine.LE.str("has_translation"), Answering(() => Key(Keys.F6)));
 			Assert.Equal("{0}{/0} {1}{/1} {2}{/2}", Text(1));
 			Answering(() => Item("toolStripMenuItem_CopyTextWithTags").PerformClick());
 			Assert.Equal("{0}Save {/0}{1}the file{/1}{2} now.{/2}", Text(1));
