@@ -149,7 +149,8 @@ namespace GALVEVEL.Tests
 		public void DraftsFromProjectMemory()
 		{
 			OpenWord(new[] { "Open the main file now." }, new[] { "Open the main file now and close it." });
-			N(0).SetValue(2, "Откройте главный файл сейчас.");
+			// the tags of a remembered translation stay out of the draft
+			N(0).SetValue(2, "Откройте {0}главный{/0} файл сейчас.");
 			Focus(1);
 			Assert.Equal("Откройте главный файл сейчас and close it.", Text(1));
 		}
