@@ -1038,8 +1038,9 @@ namespace GALVEVEL
             {
                 System.IO.Directory.SetCurrentDirectory(_currentPath);
                 java.io.FileInputStream fis = new java.io.FileInputStream(_currentPath + "\\" + sourceFile);
-                // Zip entry names use forward slashes.
-                java.util.zip.ZipEntry ze = new java.util.zip.ZipEntry(sourceFile.Replace('\\', '/'));
+                // Zip entry names use forward slashes and no leading one: Mono lists the
+                // sub-folders of "work\" as "work\/sub".
+                java.util.zip.ZipEntry ze = new java.util.zip.ZipEntry(sourceFile.Replace('\\', '/').TrimStart('/'));
 
                 zos.putNextEntry(ze);
 

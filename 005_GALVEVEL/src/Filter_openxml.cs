@@ -810,7 +810,7 @@ namespace GALVEVEL
             {
                 Directory.SetCurrentDirectory(this._currentPath);
                 java.io.FileInputStream fis = new java.io.FileInputStream(this._currentPath + "\\" + sourceFile);
-                ZipEntry zipAdd = new ZipEntry(sourceFile.Replace('\\', '/'));
+                ZipEntry zipAdd = new ZipEntry(sourceFile.Replace('\\', '/').TrimStart('/'));
                 zos.putNextEntry(zipAdd);
 
                 sbyte[] ww = new sbyte[1024];

@@ -66,6 +66,7 @@ namespace GALVEVEL
             {
                 CommonPlugin.myMTForm.Dispose();
                 CommonPlugin.myMTForm = null;
+                CommonPlugin.ProjectConnection.Close();
             }
             MTMain mtMain = new MTMain(documentPath);
             mtMain.Show(dockPanel1, WeifenLuo.WinFormsUI.DockState.Document);
@@ -139,6 +140,8 @@ namespace GALVEVEL
             }
             CommonPlugin.myMTForm.Dispose();
             CommonPlugin.myMTForm = null;
+            // Disposing MTMain does not raise its FormClosed, which closes this connection.
+            CommonPlugin.ProjectConnection.Close();
             if (CommonPlugin.repository != null)
             {
                 CommonPlugin.repository.CloseRepository();
