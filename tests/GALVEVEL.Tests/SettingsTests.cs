@@ -32,6 +32,9 @@ namespace GALVEVEL.Tests
 			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
 			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
 			Directory.CreateDirectory(dir);
+			// Mono's file dialog starts in the folder it last showed (kept in ~/.mono), else on the
+			// desktop, and refuses to open a file while that folder is missing.
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", dir);
 			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
 			// A saved repository of another language pair: a project's repository is made beside it.
 			File.WriteAllText(Path.Combine(dir, "GermanToRussian.rep"), "");
