@@ -456,9 +456,9 @@ namespace GALVEVEL
                 return;
             }
 
-            // Removing a bound row marks its DataRow deleted, and WriteSegments then sends the
-            // DELETE.
-            dataGridView_UserSegments.Rows.Remove(dataGridView_UserSegments.SelectedRows[0]);
+            // The bound DataRow is marked deleted (Mono's Rows.Remove drops only the grid row), and
+            // WriteSegments then sends the DELETE.
+            ((DataRowView)dataGridView_UserSegments.SelectedRows[0].DataBoundItem).Row.Delete();
 
             WriteSegments();
         }
@@ -519,7 +519,7 @@ namespace GALVEVEL
             // RowIndex -1 is the header row.
             if (e.RowIndex == -1) return;
 
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == 0)
             {
                 DataRow foundSeg = ds.Tables["segments"].Rows.Find(dataGridView_FoundUserSegments["dataGridViewTextBoxColumn3", e.RowIndex].Value); // id
                 // foundSegments holds copies, so the flag is cleared on the matching row of the
