@@ -22,6 +22,8 @@ namespace GALVEVEL
         public Suggetions()
         {
             this.InitializeComponent();
+            // Mono lays this tool-strip text box out with no width; 110 is the designer's width.
+            this.toolStripTextBox_FindText.TextBox.MinimumSize = new System.Drawing.Size(110, 0);
             LocalizationEngine.LE.Localize(this);
             // The panel registers itself as the shared instance. The most recently constructed
             // panel is the one reached through CommonPlugin.

@@ -123,10 +123,25 @@ namespace GALVEVEL.Tests
 		[Fact]
 		public void FindsSimilarSentencesWithTheirScores()
 		{
-			MTMain mt = Open(Cat, Sofa, "A red dog barks at the door every night.|Собака.");
+			MTMain mt = Open(Cat, Sofa, "The red cat and the dog run in a garden.|Кот и пёс.");
 			Focus(mt, 0);
 			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
-			// 6 of 7 words shared: 2 * 6 / 14; the dog shares "red" and "the", under the 0.5 threshold.
+			// The sofa: 2 * 6 shared words / (7 + 7); the garden: 2 * 4 / (7 + 10) = 0.47, under the 0.5 threshold.
+			Assert.Equal(new[] { "Рыжий кот спит на диване." }, Column(Found, 1));
+			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
+		}
+
+		[Fact]
+		public void FindsSimilarSentencesInAnAttachedProject()
+		{
+			// Other sentences, so that the index's word weights lift the best hit to 1.0 (2.x scale).
+			OpenIn("other", Sofa, "One.", "Two.", "Three.", "Four.", "Five.").SaveMT();
+			MTMain mt = Open(Cat);
+			// As the settings page for attached projects applies its list.
+			ProjectSettings.SaveExternalMT(new System.Collections.Generic.List<string> { Path.Combine(dir, "other", "doc.xml.mt") });
+			mt.CheckForAttachedMT();
+			Focus(mt, 0);
+			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
 			Assert.Equal(new[] { "Рыжий кот спит на диване." }, Column(Found, 1));
 			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
 		}
@@ -263,6 +278,7 @@ namespace GALVEVEL.Tests
 			F<SaveFileDialog>(US, "saveFileDialog1").FileName = txt;
 			Answering(() => Click(US, "toolStripButton_ExportSegments"));
 			Assert.Equal(new[] { "cat , кот", "red cat , рыжий кот" }, File.ReadAllLines(txt));
+			Assert.Equal(0xEF, File.ReadAllBytes(txt)[0]); // UTF-8 with its byte order mark
 
 			OpenIn("second", Cat);
 			F<OpenFileDialog>(US, "openFileDialog1").FileName = Path.Combine(dir, "first", "doc.xml.mt");
@@ -271,7 +287,8 @@ namespace GALVEVEL.Tests
 
 			File.WriteAllLines(txt, new[] { "cat , кот", "dog , пёс", "no separator" });
 			F<OpenFileDialog>(US, "openFileDialog1").FileName = txt;
-			var texts = Answering(() => Click(US, "toolStripButton_ImportSegments"));
+			Answering(() => Click(US, "toolStripButton_ImportSegments"));
+			// "name , translation" lines; what is there already and lines without the separator are left out.
 			Assert.Equal(new[] { "cat=кот", "red cat=рыжий кот", "dog=пёс" }, Glossary("second"));
 		}
 
