@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MyTextControlWithCodeComletion;
 using Xunit;
@@ -14,48 +12,17 @@ namespace GALVEVEL.Tests
 	/// The extended editor and the helpers on a project open in the main window; keys reach the
 	/// editor's text box as the user's keys do.
 	/// </summary>
-	public class EditorTests : IDisposable
+	public class EditorTests : Ui
 	{
-		private readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
-		private readonly GALVEVEL main;
 		private readonly MyTextBox box;
 		private readonly RichTextBox ed;
 
 		public EditorTests()
 		{
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
-			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
-			main = new GALVEVEL();
-			main.Show();
-			string source = Path.Combine(dir, "doc.xml");
-			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc><p>The red car stops near the house.</p><p>The red car starts near the house.</p><p>A small window.</p></doc>");
-			var filter = new Filter_SimpleXML(source, Path.Combine(dir, "proj"), new Label(), new ProgressBar());
-			filter.originalLanguage = "English";
-			filter.translationLanguage = "Russian";
-			new FiltersPostEvents().AnalizeAndSave(filter.ImportFile(), filter.documentDataBookmarks, filter.paragraphsXML, Path.Combine(dir, "proj") + "\\doc.xml", new ProgressBar(), new Label());
-			CommonPlugin.fileFormat = "simplexml";
-			main.OpenMT(Path.Combine(dir, "proj") + "\\doc.xml");
+			main.OpenMT(MakeProject("proj", "The red car stops near the house.", "The red car starts near the house.", "A small window."));
 			CommonPlugin.extendedEditor.Show();
 			box = Field<MyTextBox>(CommonPlugin.extendedEditor, "myTextBox1");
 			ed = box.ed;
-		}
-
-		public void Dispose()
-		{
-			main.Dispose();
-			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
-			Directory.Delete(dir, true);
-		}
-
-		internal static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
-		}
-
-		private static void Raise(System.Windows.Forms.Control c, string what, EventArgs e)
-		{
-			typeof(System.Windows.Forms.Control).GetMethod("On" + what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 		}
 
 		/// <summary>A key pressed in the control, with Ctrl held when asked.</summary>
@@ -83,31 +50,6 @@ namespace GALVEVEL.Tests
 		{
 			ed.Text = text;
 			ed.Select(text.IndexOf(part), part.Length);
-		}
-
-		/// <summary>
-		/// Runs the action; each modal dialog it opens is handed to answer, then closed with its
-		/// default button. Gives the dialogs' texts.
-		/// </summary>
-		internal static List<string> Answering(Action action, Action<Form> answer = null)
-		{
-			var texts = new List<string>();
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-				{
-					var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					if (answer != null) answer(f);
-					if (f.AcceptButton != null) f.AcceptButton.PerformClick();
-					else f.DialogResult = DialogResult.OK;
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-			return texts;
 		}
 
 		private static object Scalar(string sql)

@@ -14,68 +14,14 @@ namespace GALVEVEL.Tests
 	/// The project's life from the main window's File menu: new (each import), open, save,
 	/// export, open the original, close.
 	/// </summary>
-	public class ProjectTests : IDisposable
+	public class ProjectTests : Ui
 	{
-		private readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
-		private readonly string layout = Path.Combine(Application.StartupPath, "layout.xml");
-		private readonly GALVEVEL main;
 		// The texts of the dialogs the jobs showed.
 		private readonly List<string> shown = new List<string>();
 
-		public ProjectTests()
+		private void Click(string menuItem, DialogResult answer = DialogResult.No, Action<Form> fill = null)
 		{
-			Directory.CreateDirectory(dir);
-			// Mono's file dialog starts in the folder it last showed (kept in ~/.mono), else on the
-			// desktop, and refuses to open a file while that folder is missing.
-			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", dir);
-			File.Delete(layout);
-			main = new GALVEVEL();
-			main.Show();
-		}
-
-		public void Dispose()
-		{
-			Answering(() => main.CloseProject(), DialogResult.No);
-			main.Dispose();
-			File.Delete(layout);
-			Directory.Delete(dir, true);
-		}
-
-		private static object Get(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
-		/// <summary>
-		/// Runs the action as a user: each dialog it opens goes first to fill, then a message box
-		/// gets the answer, any other dialog its default button.
-		/// </summary>
-		private void Answering(Action action, DialogResult answer, Func<Form, bool> fill = null)
-		{
-			HashSet<Form> seen = new HashSet<Form>();
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToArray())
-				{
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					if (text != null) f.DialogResult = answer;
-					// Later, so that this tick ends before the dialog's work (and its dialogs) runs.
-					else f.BeginInvoke((Action)delegate
-					{
-						if (fill == null || !fill(f)) f.AcceptButton.PerformClick();
-					});
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-		}
-
-		private void Click(string menuItem, DialogResult answer = DialogResult.No, Func<Form, bool> fill = null)
-		{
-			Answering(() => ((ToolStripMenuItem)Get(main, menuItem)).PerformClick(), answer, fill);
+			shown.AddRange(Answering(() => Press(main, menuItem), fill, answer));
 		}
 
 		/// <summary>
@@ -86,14 +32,13 @@ namespace GALVEVEL.Tests
 		{
 			Click("toolStripMenuItem_NewProject", DialogResult.OK, f =>
 			{
-				if (!(f is MTProject)) return false;
-				((TextBox)Get(f, "txtProjectsFolder")).Text = dir;
-				((TextBox)Get(f, "txtProjectName")).Text = name;
-				((TextBox)Get(f, "txtFileToImport")).Text = file;
+				if (!(f is MTProject)) return;
+				Field<TextBox>(f, "txtProjectsFolder").Text = dir;
+				Field<TextBox>(f, "txtProjectName").Text = name;
+				Field<TextBox>(f, "txtFileToImport").Text = file;
 				// What choosing the file through the dialog's last filter does.
-				if (Path.GetFileName(file).StartsWith("s")) f.GetType().GetField("filter_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, Get(f, "filter_index_simpleXML"));
-				((Button)Get(f, "cmdStartImport")).PerformClick();
-				return true;
+				if (Path.GetFileName(file).StartsWith("s")) f.GetType().GetField("filter_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, Field<object>(f, "filter_index_simpleXML"));
+				Field<Button>(f, "cmdStartImport").PerformClick();
 			});
 			return Path.Combine(dir, name) + "\\" + Path.GetFileName(file);
 		}
@@ -106,13 +51,7 @@ namespace GALVEVEL.Tests
 			Click("toolStripMenuItem_OpenProject", DialogResult.OK, f =>
 			{
 				All(f).OfType<ComboBox>().First(c => c.Text == "").Text = file;
-				return false;
 			});
-		}
-
-		private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c)
-		{
-			return c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 		}
 
 		private List<string> Column(int column)
@@ -167,8 +106,7 @@ namespace GALVEVEL.Tests
 		{
 			Click("toolStripMenuItem_Export", DialogResult.No, f =>
 			{
-				if (f is TranslatedFileFormation) ((RadioButton)Get(f, "radioButton_Final")).Checked = !draft;
-				return false;
+				if (f is TranslatedFileFormation) Field<RadioButton>(f, "radioButton_Final").Checked = !draft;
 			});
 			string ext = Path.GetExtension(doc), exported = doc + ".translated" + ext;
 			if (ext == ".xml") return File.ReadAllText(exported);
@@ -243,7 +181,7 @@ namespace GALVEVEL.Tests
 		{
 			string source = Document("a.docx", "The first sentence.");
 			string doc = NewProject(source);
-			Assert.Equal(doc.Replace('\\', '/'), ((string)Get(CommonPlugin.myMTForm, "currentDocument")).Replace('\\', '/'));
+			Assert.Equal(doc.Replace('\\', '/'), Field<string>(CommonPlugin.myMTForm, "currentDocument").Replace('\\', '/'));
 			Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(doc));
 			Click("toolStripMenuItem_OpenOriginal", DialogResult.OK);
 			// Here no program opens .docx files.

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -11,28 +11,8 @@ namespace GALVEVEL.Tests
 	/// <summary>
 	/// The search pane and the glossary pane of an open project, driven through their own buttons.
 	/// </summary>
-	public class SearchTests : IDisposable
+	public class SearchTests : Ui
 	{
-		private readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
-		private GALVEVEL main;
-
-		public SearchTests()
-		{
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
-			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
-			main = new GALVEVEL();
-			main.Show();
-		}
-
-		public void Dispose()
-		{
-			main.Dispose();
-			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
-			Directory.Delete(dir, true);
-		}
-
 		/// <summary>Opens a project of one paragraph per text, each with the translation after "|".</summary>
 		private MTMain Open(params string[] pairs)
 		{
@@ -41,70 +21,14 @@ namespace GALVEVEL.Tests
 
 		private MTMain OpenIn(string folder, params string[] pairs)
 		{
-			string source = Path.Combine(dir, "doc.xml");
-			string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc>";
-			foreach (string p in pairs) xml += "<p>" + p.Split('|')[0] + "</p>";
-			File.WriteAllText(source, xml + "</doc>");
-			string projPath = Path.Combine(dir, folder);
-			var filter = new Filter_SimpleXML(source, projPath, new Label(), new ProgressBar());
-			filter.originalLanguage = "English";
-			filter.translationLanguage = "Russian";
-			var paras = filter.ImportFile();
-			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, projPath + "\\doc.xml", new ProgressBar(), new Label());
-			CommonPlugin.fileFormat = "simplexml";
-			main.OpenMT(projPath + "\\doc.xml");
+			main.OpenMT(MakeProject(folder, pairs.Select(p => p.Split('|')[0]).ToArray()));
 			MTMain mt = CommonPlugin.myMTForm;
 			for (int i = 0; i < pairs.Length; i++)
 				if (pairs[i].Contains("|")) mt.sectionsList.Nodes[i].SetValue(2, pairs[i].Split('|')[1]);
 			return mt;
 		}
 
-		private static T F<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-		}
-
-		private static void Click(object pane, string button)
-		{
-			F<ToolStripItem>(pane, button).PerformClick();
-		}
-
-		private static TreeList Found { get { return F<TreeList>(CommonPlugin.suggetions, "sectionsList"); } }
-
-		/// <summary>
-		/// Runs the action as a user who, on each dialog it opens, does what fill does and then
-		/// presses the dialog's default button, and closes a dialog that stays open after that;
-		/// gives the texts of the dialogs.
-		/// </summary>
-		private static System.Collections.Generic.List<string> Answering(Action action, Action<Form> fill = null)
-		{
-			var texts = new System.Collections.Generic.List<string>();
-			var seen = new System.Collections.Generic.List<Form>();
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-				{
-					if (!f.Modal) continue;
-					if (seen.Contains(f)) { f.DialogResult = DialogResult.Cancel; continue; }
-					seen.Add(f);
-					var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					if (fill != null && text == null) fill(f);
-					// The press comes after this tick, so a dialog it opens gets answered too.
-					Form d = f;
-					f.BeginInvoke((Action)delegate
-					{
-						if (d.AcceptButton != null) d.AcceptButton.PerformClick();
-						else d.DialogResult = DialogResult.OK;
-					});
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-			return texts;
-		}
+		private static TreeList Found { get { return Field<TreeList>(CommonPlugin.suggetions, "sectionsList"); } }
 
 		private static void Focus(MTMain mt, int row)
 		{
@@ -125,7 +49,7 @@ namespace GALVEVEL.Tests
 		{
 			MTMain mt = Open(Cat, Sofa, "The red cat and the dog run in a garden.|Кот и пёс.");
 			Focus(mt, 0);
-			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
+			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
 			// The sofa: 2 * 6 shared words / (7 + 7); the garden: 2 * 4 / (7 + 10) = 0.47, under the 0.5 threshold.
 			Assert.Equal(new[] { "Рыжий кот спит на диване." }, Column(Found, 1));
 			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
@@ -141,7 +65,7 @@ namespace GALVEVEL.Tests
 			ProjectSettings.SaveExternalMT(new System.Collections.Generic.List<string> { Path.Combine(dir, "other", "doc.xml.mt") });
 			mt.CheckForAttachedMT();
 			Focus(mt, 0);
-			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
+			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
 			Assert.Equal(new[] { "Рыжий кот спит на диване." }, Column(Found, 1));
 			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
 		}
@@ -151,7 +75,7 @@ namespace GALVEVEL.Tests
 		{
 			MTMain mt = Open("A cat sleeps on a mat.", "The cat sleeps on the mat today.|Кот спит на коврике сегодня.");
 			Focus(mt, 0);
-			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSectionSemantic");
+			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSectionSemantic");
 			// Without the function words: cat, sleeps, mat against cat, sleeps, mat, today.
 			Assert.Equal(new[] { "Кот спит на коврике сегодня." }, Column(Found, 1));
 			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
@@ -161,12 +85,12 @@ namespace GALVEVEL.Tests
 		public void FindsTextInSourcesAndInTranslations()
 		{
 			MTMain mt = Open(Cat, Sofa, "A Sofa for two.|Диван на двоих.", "No sofa.");
-			F<ToolStripTextBox>(CommonPlugin.suggetions, "toolStripTextBox_FindText").Text = "sofa";
-			Click(CommonPlugin.suggetions, "toolStripButton_FindText");
+			Field<ToolStripTextBox>(CommonPlugin.suggetions, "toolStripTextBox_FindText").Text = "sofa";
+			Press(CommonPlugin.suggetions, "toolStripButton_FindText");
 			// Only translated sentences, the case ignored.
 			Assert.Equal(new[] { "The red cat sleeps on the sofa.", "A Sofa for two." }, Column(Found, 0));
-			F<ToolStripTextBox>(CommonPlugin.suggetions, "toolStripTextBox_FindText").Text = "ДИВАН";
-			Click(CommonPlugin.suggetions, "toolStripButton_FindTextT");
+			Field<ToolStripTextBox>(CommonPlugin.suggetions, "toolStripTextBox_FindText").Text = "ДИВАН";
+			Press(CommonPlugin.suggetions, "toolStripButton_FindTextT");
 			Assert.Equal(new[] { "Рыжий кот спит на диване.", "Диван на двоих." }, Column(Found, 1));
 		}
 
@@ -175,9 +99,9 @@ namespace GALVEVEL.Tests
 		{
 			MTMain mt = Open(Cat, Sofa, "No sofa.");
 			mt.sectionsList.Nodes[1].SetValue(9, "2");
-			Click(CommonPlugin.suggetions, "cmdFind_Green");
+			Press(CommonPlugin.suggetions, "cmdFind_Green");
 			Assert.Equal(new[] { "The red cat sleeps on the sofa." }, Column(Found, 0));
-			Click(CommonPlugin.suggetions, "cmdFind_White");
+			Press(CommonPlugin.suggetions, "cmdFind_White");
 			Assert.Equal(new[] { Cat, "No sofa." }, Column(Found, 0));
 		}
 
@@ -186,14 +110,14 @@ namespace GALVEVEL.Tests
 		{
 			MTMain mt = Open(Cat, "The red cat sleeps on the sofa.|Le chat roux dort sur le canapé.");
 			Focus(mt, 0);
-			Click(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
-			Click(CommonPlugin.suggetions, "toolStripButton_pasteToSection");
+			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSection");
+			Press(CommonPlugin.suggetions, "toolStripButton_pasteToSection");
 			Assert.Equal("Le chat roux dort sur le canapé.", CommonPlugin.GetEditorsText().Trim());
 
 			Found.Nodes[0].SetValue(1, "Le chat dort.");
 			Assert.Equal("Le chat dort.", mt.sectionsList.Nodes[1].GetValue(2));
 
-			Click(CommonPlugin.suggetions, "toolStripButton_GotoDocument");
+			Press(CommonPlugin.suggetions, "toolStripButton_GotoDocument");
 			Assert.Same(mt.sectionsList.Nodes[1], mt.sectionsList.FocusedNode);
 		}
 
@@ -201,10 +125,10 @@ namespace GALVEVEL.Tests
 		public void ReplacesAWordInAllTranslations()
 		{
 			MTMain mt = Open(Cat, "A sofa.|Диван и ещё диван.", "A table.|Стол.", "The sofa.|Диван.");
-			var texts = Answering(() => Click(CommonPlugin.suggetions, "toolStripButton_RaplaceGlobal"), f =>
+			var texts = Answering(() => Press(CommonPlugin.suggetions, "toolStripButton_RaplaceGlobal"), f =>
 			{
-				F<TextBox>(f, "textBox_Find").Text = "диван";
-				F<TextBox>(f, "textBox_Replace").Text = "софа";
+				Field<TextBox>(f, "textBox_Find").Text = "диван";
+				Field<TextBox>(f, "textBox_Replace").Text = "софа";
 			});
 			// Matched without regard to case, in every translation.
 			Assert.Equal(new[] { "", "софа и ещё софа.", "Стол.", "софа." }, Column(mt.sectionsList, 2));
@@ -213,7 +137,7 @@ namespace GALVEVEL.Tests
 
 		private static UserSegments US { get { return CommonPlugin.userSegments; } }
 
-		private static DataGridView Grid { get { return F<DataGridView>(US, "dataGridView_UserSegments"); } }
+		private static DataGridView Grid { get { return Field<DataGridView>(US, "dataGridView_UserSegments"); } }
 
 		/// <summary>The glossary in the project's file: "name=translation" (with ":0" when not used for pasting), by id.</summary>
 		private string[] Glossary(string folder = "proj")
@@ -230,10 +154,10 @@ namespace GALVEVEL.Tests
 
 		private static void Add(string button, string name, string translation)
 		{
-			Answering(() => Click(US, button), f =>
+			Answering(() => Press(US, button), f =>
 			{
-				if (name != null) F<TextBox>(f, "textBox_Original").Text = name;
-				F<TextBox>(f, "textBox_Translation").Text = translation;
+				if (name != null) Field<TextBox>(f, "textBox_Original").Text = name;
+				Field<TextBox>(f, "textBox_Translation").Text = translation;
 			});
 		}
 
@@ -256,15 +180,15 @@ namespace GALVEVEL.Tests
 			Focus(mt, 1);
 			Focus(mt, 0);
 			// The entry found in this sentence is unticked there, then saved.
-			DataGridView found = F<DataGridView>(US, "dataGridView_FoundUserSegments");
+			DataGridView found = Field<DataGridView>(US, "dataGridView_FoundUserSegments");
 			Assert.Equal(1, ((System.Data.DataTable)found.DataSource).Rows.Count);
 			Assert.Equal(1, found.Rows.Count);
 			found.Rows[0].Cells[0].Value = "0";
-			Click(US, "toolStripButton_Save");
+			Press(US, "toolStripButton_Save");
 			Assert.Equal(new[] { "cat=кот:0", "dog=пёс" }, Glossary());
 
 			Grid.Rows[1].Selected = true;
-			Click(US, "toolStripButton_Delete");
+			Press(US, "toolStripButton_Delete");
 			Assert.Equal(new[] { "cat=кот:0" }, Glossary());
 		}
 
@@ -275,19 +199,19 @@ namespace GALVEVEL.Tests
 			Add("toolStripButton_AddSegment", "cat", "кот");
 			Add("toolStripButton_AddSegment", "red cat", "рыжий кот");
 			string txt = Path.Combine(dir, "glossary.txt");
-			F<SaveFileDialog>(US, "saveFileDialog1").FileName = txt;
-			Answering(() => Click(US, "toolStripButton_ExportSegments"));
+			Field<SaveFileDialog>(US, "saveFileDialog1").FileName = txt;
+			Answering(() => Press(US, "toolStripButton_ExportSegments"));
 			Assert.Equal(new[] { "cat , кот", "red cat , рыжий кот" }, File.ReadAllLines(txt));
 			Assert.Equal(0xEF, File.ReadAllBytes(txt)[0]); // UTF-8 with its byte order mark
 
 			OpenIn("second", Cat);
-			F<OpenFileDialog>(US, "openFileDialog1").FileName = Path.Combine(dir, "first", "doc.xml.mt");
-			Answering(() => Click(US, "toolStripButton_ImportSegments"));
+			Field<OpenFileDialog>(US, "openFileDialog1").FileName = Path.Combine(dir, "first", "doc.xml.mt");
+			Answering(() => Press(US, "toolStripButton_ImportSegments"));
 			Assert.Equal(new[] { "cat=кот", "red cat=рыжий кот" }, Glossary("second"));
 
 			File.WriteAllLines(txt, new[] { "cat , кот", "dog , пёс", "no separator" });
-			F<OpenFileDialog>(US, "openFileDialog1").FileName = txt;
-			Answering(() => Click(US, "toolStripButton_ImportSegments"));
+			Field<OpenFileDialog>(US, "openFileDialog1").FileName = txt;
+			Answering(() => Press(US, "toolStripButton_ImportSegments"));
 			// "name , translation" lines; what is there already and lines without the separator are left out.
 			Assert.Equal(new[] { "cat=кот", "red cat=рыжий кот", "dog=пёс" }, Glossary("second"));
 		}

@@ -10,35 +10,12 @@ namespace GALVEVEL.Tests
 {
 	/// <summary>
 	/// The main window with a project made from a Word 2003 XML document (as the new-project
-	/// dialog makes it); a user who answers the dialogs; the main window's menu items by name.
+	/// dialog makes it); the main window's menu items by name.
 	/// </summary>
-	public abstract class ProjectWindow : IDisposable
+	public abstract class ProjectWindow : Ui
 	{
-		protected readonly string dir = Path.Combine(Application.StartupPath, "projects-" + Guid.NewGuid().ToString("N"));
-		protected GALVEVEL main;
 		protected MTMain mt;
 		protected string project = "proj";
-
-		protected ProjectWindow()
-		{
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
-			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
-			main = new GALVEVEL();
-			main.Show();
-		}
-
-		public void Dispose()
-		{
-			Answering(() => main.Dispose(), DialogResult.No);
-			// The learned pairs and templates are the program's (static) state.
-			CommonPlugin.ebmt_ds.Rows.Clear();
-			CommonPlugin.RegEx_templates.Clear();
-			File.Delete(Path.Combine(Application.StartupPath, "layout.xml"));
-			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
-			Directory.Delete(dir, true);
-		}
 
 		/// <summary>A Word 2003 XML document; each paragraph is a list of runs.</summary>
 		protected void OpenWord(params string[][] paragraphs)
@@ -66,7 +43,7 @@ namespace GALVEVEL.Tests
 		/// <summary>Saves the project through the File menu and reads one value from its database.</summary>
 		protected object Saved(string sql)
 		{
-			Item("toolStripMenuItem_SaveProject").PerformClick();
+			Press(main, "toolStripMenuItem_SaveProject");
 			using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, project, "doc.xml.mt")))
 			using (var cmd = conn.CreateCommand())
 			{
@@ -79,19 +56,12 @@ namespace GALVEVEL.Tests
 		/// <summary>A key as the user presses it in the list's cell editor (F2 opens it).</summary>
 		protected void Key(Keys key, char typed = '\0')
 		{
-			while (mt.sectionsList.FocusedColumn != mt.sectionsList.Columns[2]) Raise(mt.sectionsList, "OnKeyDown", new KeyEventArgs(Keys.Right));
-			if (mt.sectionsList.ActiveEditor == null) Raise(mt.sectionsList, "OnKeyDown", new KeyEventArgs(Keys.F2));
-			Raise(mt.sectionsList.ActiveEditor, "OnKeyDown", new KeyEventArgs(key));
-			if (typed != '\0') Raise(mt.sectionsList.ActiveEditor, "OnKeyPress", new KeyPressEventArgs(typed));
-			if (mt.sectionsList.ActiveEditor != null) Raise(mt.sectionsList.ActiveEditor, "OnKeyUp", new KeyEventArgs(key));
+			while (mt.sectionsList.FocusedColumn != mt.sectionsList.Columns[2]) Raise(mt.sectionsList, "KeyDown", new KeyEventArgs(Keys.Right));
+			if (mt.sectionsList.ActiveEditor == null) Raise(mt.sectionsList, "KeyDown", new KeyEventArgs(Keys.F2));
+			Raise(mt.sectionsList.ActiveEditor, "KeyDown", new KeyEventArgs(key));
+			if (typed != '\0') Raise(mt.sectionsList.ActiveEditor, "KeyPress", new KeyPressEventArgs(typed));
+			if (mt.sectionsList.ActiveEditor != null) Raise(mt.sectionsList.ActiveEditor, "KeyUp", new KeyEventArgs(key));
 		}
-
-		protected static void Raise(System.Windows.Forms.Control c, string method, EventArgs e)
-		{
-			typeof(System.Windows.Forms.Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
-		}
-
-		protected static void Click(System.Windows.Forms.Control form, string name) { ((IButtonControl)form.Controls.Find(name, true)[0]).PerformClick(); }
 
 		/// <summary>Gives the focus to sentence i (from another one, so the focus handler runs).</summary>
 		protected void Focus(int i)
@@ -101,46 +71,6 @@ namespace GALVEVEL.Tests
 		}
 
 		protected ToolStripItem Context(string name) { return mt.sectionsList.ContextMenuStrip.Items[name]; }
-
-		protected ToolStripMenuItem Item(string name, ToolStripItemCollection items = null)
-		{
-			foreach (ToolStripMenuItem item in (items ?? main.Controls.OfType<MenuStrip>().First().Items).OfType<ToolStripMenuItem>())
-			{
-				ToolStripMenuItem found = item.Name == name ? item : Item(name, item.DropDownItems);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
-		/// <summary>
-		/// Runs the action as a user who answers each modal dialog: fill (when given) works on the
-		/// dialog (one step at a time, outside the timer, so that the dialogs it opens get answered
-		/// too) and closes it; a message box gets the answer.
-		/// </summary>
-		protected static List<string> Answering(Action action, DialogResult answer = DialogResult.Yes, Action<Form> fill = null)
-		{
-			List<string> texts = new List<string>();
-			bool busy = false;
-			Timer timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-				{
-					var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-					texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					if (text != null || fill == null) f.DialogResult = answer;
-					else if (!busy)
-					{
-						busy = true;
-						f.BeginInvoke((Action)delegate { fill(f); busy = false; });
-					}
-				}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-			return texts;
-		}
 	}
 
 	public class SentenceTests : ProjectWindow
@@ -173,7 +103,7 @@ namespace GALVEVEL.Tests
 			// What LoadSegmentsSubstitutionOrder makes of SegmentsChain (a setting written in the
 			// runner's process is not read back there).
 			CommonPlugin.SegmentsSubstitutionOrder = chain;
-			Item("toolStripMenuItem_PaneGlossary").PerformClick();
+			Press(main, "toolStripMenuItem_PaneGlossary");
 			Assert.Equal(2, CommonPlugin.userSegments.pasteMode);
 			CommonPlugin.userSegments.AddSegment("files", "файлы", true, false);
 			CommonPlugin.regex_ds.Rows.Add(null, "", @"(\d+) files", "$1 файлов", 1, CommonPlugin.projectID, 0, 0, 0, 1);
@@ -188,11 +118,11 @@ namespace GALVEVEL.Tests
 			OpenWord(new[] { "Open the main file now." }, new[] { "Open the main file now and close it." }, new[] { "Open the main file now or later." });
 			N(0).SetValue(2, "Откройте главный файл сейчас.");
 			N(2).SetValue(2, "Старый перевод.");
-			Answering(() => Item("toolStripMenuItem_TranslateAll").PerformClick(), fill: f =>
+			Answering(() => Press(main, "toolStripMenuItem_TranslateAll"), f =>
 			{
-				((CheckBox)f.Controls.Find("checkBox_EmptySections", true)[0]).Checked = true;
-				((CheckBox)f.Controls.Find("checkBox_PasteNew", true)[0]).Checked = false;
-				Click(f, "button_OK");
+				((CheckBox)Find(f, "checkBox_EmptySections")).Checked = true;
+				((CheckBox)Find(f, "checkBox_PasteNew")).Checked = false;
+				Press(f, "button_OK");
 			});
 			Assert.Equal("Откройте главный файл сейчас and close it.", Text(1));
 			Assert.Equal("Старый перевод.", Text(2));
@@ -206,7 +136,7 @@ namespace GALVEVEL.Tests
 			Focus(1);
 			Answering(() => Key(Keys.F11));
 			Assert.Equal("Save the файл now.", Text(1));
-			Answering(() => Item("toolStripMenuItem_CopySegmentsTags").PerformClick());
+			Answering(() => Press(main, "toolStripMenuItem_CopySegmentsTags"));
 			Assert.Equal("{0}Save {/0}{1}the файл{/1}{2} now.{/2}", Text(1));
 		}
 
@@ -219,7 +149,7 @@ namespace GALVEVEL.Tests
 			Assert.Equal("Save the file now.", Text(1));
 			Assert.Contains(LocalizationEngine.LE.str("has_translation"), Answering(() => Key(Keys.F6)));
 			Assert.Equal("{0}{/0} {1}{/1} {2}{/2}", Text(1));
-			Answering(() => Item("toolStripMenuItem_CopyTextWithTags").PerformClick());
+			Answering(() => Press(main, "toolStripMenuItem_CopyTextWithTags"));
 			Assert.Equal("{0}Save {/0}{1}the file{/1}{2} now.{/2}", Text(1));
 		}
 
@@ -239,7 +169,7 @@ namespace GALVEVEL.Tests
 		{
 			OpenWord(new[] { "One." }, new[] { "Two." }, new[] { "Three." });
 			Focus(1);
-			Answering(() => Item("toolStripMenuItem_RemoveSection").PerformClick());
+			Answering(() => Press(main, "toolStripMenuItem_RemoveSection"));
 			Assert.Equal(2L, Saved("select count(*) from sections"));
 			Assert.Equal("Three.", Text(1, 0));
 		}
@@ -251,7 +181,7 @@ namespace GALVEVEL.Tests
 			N(0).SetValue(2, "Раз.");
 			N(1).SetValue(2, "Два.");
 			Focus(1);
-			Answering(() => Item("toolStripMenuItem_ConcateSection").PerformClick());
+			Answering(() => Press(main, "toolStripMenuItem_ConcateSection"));
 			Assert.Matches(@"^One\. +Two\.\s*$", (string)Saved("select section_original from sections where id = 1"));
 			Assert.Equal("Раз. Два.", Text(0));
 			Assert.Equal(2, mt.sectionsList.Nodes.Count);
@@ -262,10 +192,10 @@ namespace GALVEVEL.Tests
 		{
 			OpenWord(new[] { "One." }, new[] { "Two and three." });
 			Focus(1);
-			Answering(() => Item("toolStripMenuItem_SplitSection").PerformClick(), fill: f =>
+			Answering(() => Press(main, "toolStripMenuItem_SplitSection"), f =>
 			{
-				((NumericUpDown)f.Controls.Find("numericUpDown_Count", true)[0]).Value = 2;
-				Click(f, "button_OK");
+				((NumericUpDown)Find(f, "numericUpDown_Count")).Value = 2;
+				Press(f, "button_OK");
 			});
 			Assert.Equal(2, N(1).Nodes.Count);
 			Assert.Equal(2L, Saved("select count(*) from sections where ParentID = 2"));
@@ -287,7 +217,7 @@ namespace GALVEVEL.Tests
 		{
 			OpenWord(new[] { "One." }, new[] { "Two." });
 			Focus(1);
-			Raise(mt.sectionsList, "OnDoubleClick", EventArgs.Empty);
+			Raise(mt.sectionsList, "DoubleClick", EventArgs.Empty);
 			CommonPlugin.noteToAdd.NoteText = "check the term";
 			CommonPlugin.noteToAdd.Close();
 			Assert.Equal("check the term", Saved("select section_note from sections where id = 2"));
@@ -308,13 +238,13 @@ namespace GALVEVEL.Tests
 		public void ShowsColumnsFontsAndExpandsSubSections()
 		{
 			OpenWord(new[] { "One." }, new[] { "Two." });
-			Item("toolStripMenuItem_ShowMainColumns").PerformClick();
+			Press(main, "toolStripMenuItem_ShowMainColumns");
 			Assert.Equal(-1, mt.sectionsList.Columns[1].VisibleIndex);
-			Item("toolStripMenuItem_ShowAllColumns").PerformClick();
+			Press(main, "toolStripMenuItem_ShowAllColumns");
 			Assert.Equal(1, mt.sectionsList.Columns[1].VisibleIndex);
-			Item("toolStripMenuItem_FontLarge").PerformClick();
+			Press(main, "toolStripMenuItem_FontLarge");
 			Assert.True(mt.sectionsList.Appearance.Row.Font.Size > 9);
-			Item("toolStripMenuItem_FontNormal").PerformClick();
+			Press(main, "toolStripMenuItem_FontNormal");
 			Assert.Equal(8.25f, mt.sectionsList.Appearance.Row.Font.Size);
 
 			mt.AddSubSection(N(0), "sub");
@@ -337,22 +267,17 @@ namespace GALVEVEL.Tests
 			OpenWord(new[] { "One." }, new[] { "Two." });
 			N(1).SetValue(column, text);
 			Focus(1);
-			bool started = false;
-			var texts = Answering(() => Item("toolStripMenuItem_Orfography").PerformClick(), fill: f =>
+			var texts = Answering(() => Press(main, "toolStripMenuItem_Orfography"), f =>
 			{
-				if (!started)
+				((RadioButton)Find(f, language)).Checked = true;
+				((RadioButton)Find(f, "radioButton_Current")).Checked = true;
+				Press(f, "button_Start");
+				while (Find(f, "button_Replace").Enabled)
 				{
-					started = true;
-					((RadioButton)f.Controls.Find(language, true)[0]).Checked = true;
-					((RadioButton)f.Controls.Find("radioButton_Current", true)[0]).Checked = true;
-					Click(f, "button_Start");
+					Find(f, "textBox_Replace").Text = word;
+					Press(f, "button_Replace");
 				}
-				else if (f.Controls.Find("button_Replace", true)[0].Enabled)
-				{
-					f.Controls.Find("textBox_Replace", true)[0].Text = word;
-					Click(f, "button_Replace");
-				}
-				else f.Close();
+				f.Close();
 			});
 			Assert.Equal(text.Replace(text.Split(' ')[2].TrimEnd('.'), word), Text(1, column));
 			Assert.Contains(LocalizationEngine.LE.str("spellcheck_completed"), texts);
@@ -390,7 +315,7 @@ namespace GALVEVEL.Tests
 			N(0).SetValue(2, "Сохраните.");
 			CommonPlugin.bAnalizing = false;
 			Assert.Equal("", Text(2));
-			Item("toolStripMenuItem_InsertRepetitions").PerformClick();
+			Press(main, "toolStripMenuItem_InsertRepetitions");
 			Assert.Equal("Сохраните.", Text(2));
 		}
 
@@ -398,7 +323,7 @@ namespace GALVEVEL.Tests
 		public void F8HidesAndShowsTheTagsView()
 		{
 			OpenWord(new[] { "Intro." });
-			Item("toolStripMenuItem_PaneTags").PerformClick();
+			Press(main, "toolStripMenuItem_PaneTags");
 			Key(Keys.F8);
 			Assert.False(CommonPlugin.sentenceTags.Visible);
 			Key(Keys.F8);
@@ -409,22 +334,17 @@ namespace GALVEVEL.Tests
 		public void SpellCheckReplacesAWordEverywhere()
 		{
 			OpenWord(new[] { "The flie is here." }, new[] { "A flie." });
-			bool started = false;
-			Answering(() => Item("toolStripMenuItem_Orfography").PerformClick(), fill: f =>
+			Answering(() => Press(main, "toolStripMenuItem_Orfography"), f =>
 			{
-				if (!started)
+				((RadioButton)Find(f, "radioButton_En")).Checked = true;
+				((RadioButton)Find(f, "radioButton_AllSections")).Checked = true;
+				Press(f, "button_Start");
+				while (Find(f, "button_ReplaceAll").Enabled)
 				{
-					started = true;
-					((RadioButton)f.Controls.Find("radioButton_En", true)[0]).Checked = true;
-					((RadioButton)f.Controls.Find("radioButton_AllSections", true)[0]).Checked = true;
-					Click(f, "button_Start");
+					Find(f, "textBox_Replace").Text = "file";
+					Press(f, "button_ReplaceAll");
 				}
-				else if (f.Controls.Find("button_ReplaceAll", true)[0].Enabled)
-				{
-					f.Controls.Find("textBox_Replace", true)[0].Text = "file";
-					Click(f, "button_ReplaceAll");
-				}
-				else f.Close();
+				f.Close();
 			});
 			Assert.Equal("The file is here.", Text(0, 0));
 			Assert.Equal("A file.", Text(1, 0));
@@ -438,7 +358,7 @@ namespace GALVEVEL.Tests
 			CommonPlugin.SetRepository(Path.Combine(dir, "test.rep"));
 			N(0).SetValue(2, "Откройте главный файл сейчас.");
 			for (int i = 2; i < 8; i++) N(i).SetValue(2, "Цвет " + i + ".");
-			Item("toolStripMenuItem_AddToRepository").PerformClick();
+			Press(main, "toolStripMenuItem_AddToRepository");
 			N(1).SetValue(2, "Закройте маленькую дверь сегодня.");
 			Saved("select 1");
 			string attached = Path.Combine(dir, project) + "\\doc.xml";

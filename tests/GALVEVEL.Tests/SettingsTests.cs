@@ -13,44 +13,29 @@ using Xunit;
 namespace GALVEVEL.Tests
 {
 	/// <summary>
-	/// The main window started as Start.Main does, with projects made in a folder of the test's own;
-	/// the tools act as a user: menu items and buttons clicked, modal windows answered.
+	/// The main window with a saved repository of another language pair; a memory to search.
 	/// </summary>
-	public abstract class Bench : IDisposable
+	public abstract class Bench : Ui
 	{
 		/// <summary>Sentences of a memory: a search scores a hit against the others.</summary>
 		protected static readonly string[] Manual = { "The pump must be stopped before cleaning.", "Check the oil level every week.", "Close the valve slowly.", "Replace the filter after a year." };
 		protected static readonly string[] ManualRu = { "Насос нужно остановить перед чисткой", "Проверяйте уровень масла каждую неделю", "Закрывайте клапан медленно", "Замените фильтр через год" };
 		protected static readonly string Query = "The pump must be stopped before the cleaning.", Found = ManualRu[0];
 
-		protected readonly string dir = Path.Combine(Application.StartupPath, "bench-" + Guid.NewGuid().ToString("N"));
-		protected readonly GALVEVEL main;
 		private readonly string themes = File.ReadAllText(Path.Combine(Application.StartupPath, "Themes.xml"));
 
 		protected Bench()
 		{
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Models"));
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, "WordNet"));
-			Directory.CreateDirectory(dir);
-			// Mono's file dialog starts in the folder it last showed (kept in ~/.mono), else on the
-			// desktop, and refuses to open a file while that folder is missing.
-			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", dir);
-			File.WriteAllText(Path.Combine(Application.StartupPath, "language.cfg"), "russian.lng");
 			// A saved repository of another language pair: a project's repository is made beside it.
 			File.WriteAllText(Path.Combine(dir, "GermanToRussian.rep"), "");
 			SetConfig("RepositoryFile", Path.Combine(dir, "GermanToRussian.rep"));
-			main = new GALVEVEL();
-			main.Show();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			Answering(() => main.CloseProject(), f => Press(f, "No"));
-			main.Dispose();
+			base.Dispose();
 			SetConfig("RepositoryFile", "");
 			File.WriteAllText(Path.Combine(Application.StartupPath, "Themes.xml"), themes);
-			File.Delete(Path.Combine(Application.StartupPath, "language.cfg"));
-			Directory.Delete(dir, true);
 		}
 
 		protected static void SetConfig(string key, string value)
@@ -63,22 +48,12 @@ namespace GALVEVEL.Tests
 		}
 
 		/// <summary>
-		/// Makes a project (English to Russian) from a simple XML document the way the new-project
-		/// dialog does, in its own folder; gives its document path. Translations, if given, are
-		/// written into its database as a saved project has them.
+		/// Makes a project with MakeProject; translations, if given, are written into its database as
+		/// a saved project has them.
 		/// </summary>
 		protected string MakeProject(string name, string[] sentences, params string[] translations)
 		{
-			string source = Path.Combine(dir, name + ".xml");
-			File.WriteAllText(source, "<?xml version=\"1.0\" encoding=\"utf-8\"?><doc>" + string.Concat(sentences.Select(s => "<p>" + s + "</p>")) + "</doc>");
-			string projPath = Path.Combine(dir, name);
-			var filter = new Filter_SimpleXML(source, projPath, new Label(), new ProgressBar());
-			filter.originalLanguage = "English";
-			filter.translationLanguage = "Russian";
-			var paras = filter.ImportFile();
-			string document = projPath + "\\" + name + ".xml";
-			new FiltersPostEvents().AnalizeAndSave(paras, filter.documentDataBookmarks, filter.paragraphsXML, document, new ProgressBar(), new Label());
-			CommonPlugin.fileFormat = "simplexml";
+			string document = base.MakeProject(name, sentences);
 			Translate(document, translations);
 			return document;
 		}
@@ -143,69 +118,6 @@ namespace GALVEVEL.Tests
 			return found.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n.GetValue(1).ToString()).ToList();
 		}
 
-		/// <summary>
-		/// Runs the action as a user: each modal window it opens gets, in turn, the next answer
-		/// (which fills it in or presses a button) and then, if still open, its default button.
-		/// Gives the texts of the windows.
-		/// </summary>
-		protected static List<string> Answering(Action action, params Action<Form>[] answers)
-		{
-			List<string> texts = new List<string>();
-			HashSet<Form> seen = new HashSet<Form>();
-			int next = 0;
-			Func<Timer> start = null;
-			// A busy timer does not tick again, so a window opened by an answer gets a timer of its own.
-			start = () =>
-			{
-				Timer timer = new Timer { Interval = 100 };
-				timer.Tick += delegate
-				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToArray())
-					{
-						var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-						using (start())
-						{
-							if (next < answers.Length) answers[next++](f);
-						}
-						if (f.Visible && f.DialogResult == DialogResult.None)
-						{
-							if (f.AcceptButton != null) f.AcceptButton.PerformClick();
-							else f.DialogResult = DialogResult.OK;
-						}
-					}
-				};
-				timer.Start();
-				return timer;
-			};
-			using (start()) action();
-			return texts;
-		}
-
-		/// <summary>A control by name, or a button by its text.</summary>
-		protected static System.Windows.Forms.Control Find(System.Windows.Forms.Control owner, string name)
-		{
-			return All(owner).First(c => c.Name == name || c is Button && c.Text == name);
-		}
-
-		private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c)
-		{
-			foreach (System.Windows.Forms.Control k in c.Controls)
-			{
-				yield return k;
-				foreach (var x in All(k)) yield return x;
-			}
-		}
-
-		/// <summary>Clicks a button, a tool button or a menu item of the window.</summary>
-		protected static void Press(System.Windows.Forms.Control owner, string name)
-		{
-			FieldInfo field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-			object item = field != null ? field.GetValue(owner) : Find(owner, name);
-			if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
-			else ((Button)item).PerformClick();
-		}
-
 		/// <summary>Types into a named box, or into a file dialog's file name box.</summary>
 		protected static void Type(Form f, string text, string name = null)
 		{
@@ -223,7 +135,8 @@ namespace GALVEVEL.Tests
 			main.OpenMT(doc);
 			string rep = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "chosen")).FullName, "EnglishToRussian.rep");
 
-			Answering(() => Press(main, "toolStripMenuItem_Settings"),
+			// Each window in turn gets the next answer.
+			var answers = new Action<Form>[] {
 				d =>
 				{
 					Press(d, "button_ChooseRepository");
@@ -242,7 +155,9 @@ namespace GALVEVEL.Tests
 				f => { Type(f, "07", "textBox_Code"); Type(f, "Law", "textBox_Description"); },
 				f => { Type(f, "01", "textBox_Code"); Type(f, "Contracts", "textBox_Description"); },
 				f => { Type(f, "02", "textBox_Code"); Type(f, "Leases", "textBox_Description"); },
-				f => Type(f, other.Replace('\\', '/') + ".mt"));
+				f => Type(f, other.Replace('\\', '/') + ".mt") };
+			int next = 0;
+			Answering(() => Press(main, "toolStripMenuItem_Settings"), f => answers[next++](f));
 
 			Assert.Equal(rep, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"].Value);
 			Assert.Contains("<Code>07.02</Code>", File.ReadAllText(Path.Combine(Application.StartupPath, "Themes.xml")));
@@ -278,7 +193,7 @@ namespace GALVEVEL.Tests
 			main.OpenMT(MakeProject("more", new[] { "Open the door.", "Lock the door." }, "Откройте дверь", "Заприте дверь"));
 			Press(main, "toolStripMenuItem_AddToRepository");
 			main.OpenMT(memory);
-			var texts = Answering(() => Press(main, "toolStripMenuItem_AddToRepository"), f => Press(f, "No"));
+			var texts = Answering(() => Press(main, "toolStripMenuItem_AddToRepository"), null, DialogResult.No);
 			main.OpenMT(MakeProject("new", new[] { Query }));
 
 			Assert.Equal(new[] { LocalizationEngine.LE.str("sure_replace_in_rep") }, texts);
