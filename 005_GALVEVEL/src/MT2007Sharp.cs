@@ -916,7 +916,10 @@ namespace GALVEVEL
         {
             if (MultitranLanguages.Contains(SourceToTarget))
             {
-                return MultitranLanguages[SourceToTarget].ToString();
+                // The setting MultitranSite, where set, points the look-up at another site (a stand-in on this machine).
+                string site = CommonPlugin.LoadSetting("MultitranSite");
+                string url = MultitranLanguages[SourceToTarget].ToString();
+                return string.IsNullOrEmpty(site) ? url : url.Replace("http://www.multitran.ru", site);
             }
             return "";
         }

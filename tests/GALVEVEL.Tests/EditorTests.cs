@@ -123,7 +123,26 @@ namespace GALVEVEL.Tests
 			Select("the car", "car");
 			Key(Keys.D, true);
 			Assert.Equal("car", Field<ToolStripTextBox>(CommonPlugin.SHelper, "toolStripTextBox_word").Text);
-			Assert.Contains("автомобиль", CommonPlugin.dictER.Translate("car"));
+			Assert.Contains("автомобиль", Field<WebBrowser>(CommonPlugin.SHelper, "webBrowser").DocumentText);
+		}
+
+		[Fact]
+		public void CtrlDLooksAPhraseTheLocalDictionaryLacksUpOnline()
+		{
+			var site = new OnlineDictionary.Server("http://127.0.0.1:8765/");
+			site.Start();
+			try
+			{
+				Select("Turn the steering  wheel.", "steering  wheel");
+				Key(Keys.D, true);
+				var page = Field<WebBrowser>(CommonPlugin.SHelper, "webBrowser");
+				Assert.Equal("http://127.0.0.1:8765/c/m.exe?l1=1&l2=2&HL=2&shortf=1&fshort=1&s=steering++wheel", page.Url.ToString());
+				Assert.Contains("руль", page.DocumentText);
+			}
+			finally
+			{
+				site.Stop();
+			}
 		}
 
 		[Fact]
