@@ -146,6 +146,13 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void CtrlOSaysThereIsNoSpellCheckerWhileTheOutsideEngineIsAbsent()
+		{
+			Select("the flie", "flie");
+			Assert.Contains(LocalizationEngine.LE.str("no_spellchecker"), Answering(() => Key(Keys.O, true)));
+		}
+
+		[Fact]
 		public void CtrlNAddsTheSelectionToTheGlossary()
 		{
 			Select("a red car", "red car");
