@@ -22,7 +22,6 @@ namespace JalmeRa.BaseAddin
 		/// </summary>
 		public Addin(object application)
 		{
-			this.application = application;
 			TheAddin = this;
 		}
 
@@ -72,11 +71,6 @@ namespace JalmeRa.BaseAddin
 			service = new ServiceWnd();
 			service.Create(Resources.ToolbarName);
 			isStarted = true;
-		}
-
-		public object Application
-		{
-			get { return application; }
 		}
 
 		public bool IsStarted
@@ -289,7 +283,6 @@ namespace JalmeRa.BaseAddin
 			MessageBox(error);
 		}
 
-		private object application;
 		private Ribbon theRibbon;
 		private bool isStarted;
 		private bool isDisabled;

@@ -247,7 +247,7 @@ namespace JalmeRa.BaseAddin
 
         /// <summary>
         /// The prefix keeps tags distinct when two bars coexist, e.g. pref "X" gives
-        /// "XPromt.Dirs".
+        /// "X" + IDs.SZ_DIRS.
         /// </summary>
         public string SZ_DIRS { get { return _pref+IDs.SZ_DIRS; } }
         public string SZ_TPLS { get { return _pref + IDs.SZ_TPLS; } }

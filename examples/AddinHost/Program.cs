@@ -1,9 +1,9 @@
 // A host for the add-in base that does Office's part: it creates the Ribbon and the Addin, asks
-// for the custom UI, loads the ribbon, calls the callbacks the XML names for one window, invokes
-// commands by their ids, and calls the Worker's translate calls on a file and on a text.
+// for the custom UI, loads the ribbon, runs the message loop until the usage counter's message
+// has come, and calls the callbacks the XML names for one window. The counter refuses the add-in,
+// so its controls are disabled and no command runs; the tests run the jobs behind them.
 // The window's text and selection come from WindowWorker, the part a host's add-in adds.
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -50,13 +50,14 @@ namespace AddinHost
 		[STAThread]
 		static void Main()
 		{
-			// The user: confirms every dialog a command opens.
+			// The user: confirms every dialog the add-in opens (Mono's message box keeps its text in msgbox_text).
 			Timer user = new Timer { Interval = 300 };
 			user.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
 				{
-					Console.WriteLine("  dialog \"" + f.Text + "\" confirmed");
+					var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					Console.WriteLine("  dialog \"" + f.Text + "\"" + (text != null ? ": " + text.GetValue(f) : "") + " confirmed");
 					if (f.AcceptButton != null) f.AcceptButton.PerformClick();
 					else f.DialogResult = DialogResult.OK;
 				}
@@ -81,53 +82,20 @@ namespace AddinHost
 			};
 			window.Show();
 			WinAPI.SetForegroundWindow(window.Handle);
+			Console.WriteLine("Message loop until the usage counter's message:");
+			for (int i = 0; i < 100 && !addin.IsDisabled; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			Console.WriteLine("  add-in disabled: " + addin.IsDisabled);
 			ShowRibbon(window);
-
-			Console.WriteLine("Commands:");
-			string dir = (string)Call("getItemId", new RibbonControl("Promt.Dirs", window), 1);
-			Command("Promt.Dirs", window, dir);
-			Command("Promt.Tpls", window, (string)Call("getItemId", new RibbonControl("Promt.Tpls", window), 2));
-			Command("Promt.Dirs", window, (string)Call("getItemId", new RibbonControl("Promt.Dirs", window), 0));
-			foreach (string id in new[] { "Promt.DirTpl.DetectTopic", "Promt.DocTopic.EditDocTopic", "Promt.Misc.TplsMngr",
-				"Promt.DocTopic.AddWwt", "Promt.DocTopic.UnkWords", "Promt.DocTopic.Entry", "Promt.Misc.Speak" })
-				Command(id, window, null);
-
-			Worker worker = addin.GetOrCreateWorker(new RibbonControl("Promt.Dirs", window));
-			Console.WriteLine("Translate:");
-			string file = Path.Combine(Path.GetTempPath(), "AddinHost.src.txt");
-			File.WriteAllText(file, "Hello world.\nHave a good day.\n");
-			worker.Translate(0, file, file + ".trd");
-			Console.WriteLine("  Translate: " + File.ReadAllText(file + ".trd").Replace("\n", " | "));
-			bool done = worker.TranslateWithProgress(0, file, file + ".trd");
-			Console.WriteLine("  TranslateWithProgress (" + done + "): " + File.ReadAllText(file + ".trd").Replace("\n", " | "));
-			Console.WriteLine("  TranslateHtml: " + worker.TranslateHtml("<p>Hello <b>world</b></p>"));
-			Console.WriteLine("  TranslateText: " + worker.TranslateText("Hello world.\r\nGood day."));
-			FenteTia.IPromtCtlDirection7 direction = (FenteTia.IPromtCtlDirection7)worker.ActiveDirection;
-			Console.WriteLine("Close: topic changes " + direction.TemplateChanges + ", SaveDocTopic " + addin.SaveDocTopic);
-			worker.Close();
-			Console.WriteLine("  topic changes after close " + direction.TemplateChanges);
-			File.Delete(file);
-			File.Delete(file + ".trd");
 			Environment.Exit(0);
 		}
 
 		static object Call(string callback, params object[] args)
 		{
 			return typeof(Ribbon).GetMethod(callback).Invoke(ribbon, args);
-		}
-
-		// Office: onAction of the control, as the XML names it; a drop-down passes the item chosen.
-		static void Command(string id, Window window, string item)
-		{
-			XElement e = ui.Descendants().First(x => (string)x.Attribute("id") == id);
-			string callback = e.Attribute("onAction").Value;
-			RibbonControl control = new RibbonControl(id, window);
-			Console.WriteLine(" " + id + (item != null ? " " + item : "") + " -> " + callback);
-			if (callback == "onAction3") Call(callback, control, item, null);
-			else if (callback == "onAction2") Call(callback, control, true);
-			else Call(callback, control);
-			Worker worker = Addin.TheAddin.GetOrCreateWorker(control);
-			Console.WriteLine("  direction " + worker.ActiveDirName + ", template " + worker.ActiveTplName);
 		}
 
 		// Office: the get* callbacks of every control the XML names, for the window.

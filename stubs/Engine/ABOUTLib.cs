@@ -1,8 +1,11 @@
 // Stands for the translation engine's type library ABOUTLib: the licence's usage counter. A
-// client registers with its window; each service message the window passes back counts one
-// use. There is no licence here, so the counter refuses every use: it answers access denied
-// (E_ACCESSDENIED) and ErrorString says why.
+// client registers with its window, and the counter sends that window its service message; each
+// one the window passes back counts one use. There is no licence here, so the counter refuses
+// every use: it answers access denied (E_ACCESSDENIED) and ErrorString says why.
+using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace ABOUTLib
 {
@@ -22,9 +25,19 @@ namespace ABOUTLib
 
 		private string error = "";
 
+		// Once the client has registered, the counter sends its window the service message. It is
+		// passed to the window procedure of the window's control on the window's own thread.
 		public void Initialize(string Client, int hWnd, int Flags, object Reserved)
 		{
 			error = "";
+			Control window = Control.FromHandle(new IntPtr(hWnd));
+			if (window == null)
+				return;
+			window.BeginInvoke(new MethodInvoker(delegate
+			{
+				object[] args = { Message.Create(window.Handle, ServiceMessageID, IntPtr.Zero, IntPtr.Zero) };
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, args);
+			}));
 		}
 
 		// A message id from the range of registered window messages.

@@ -43,8 +43,9 @@ namespace JalmeRa.BaseAddin.Tests
 
 	/// <summary>
 	/// What examples/AddinHost does: the Ribbon, the Addin with a worker per window, the
-	/// ribbon loaded, and the host's window in the foreground. Options go back to their
-	/// defaults afterwards.
+	/// ribbon loaded, the host's window in the foreground, and the message loop run until the
+	/// usage counter has refused the add-in; the tests then run the jobs behind the ribbon.
+	/// Options go back to their defaults afterwards.
 	/// </summary>
 	public abstract class HostTests : IDisposable
 	{
@@ -61,6 +62,25 @@ namespace JalmeRa.BaseAddin.Tests
 			ribbon.OnLoad(ui);
 			window.Show();
 			WinAPI.SetForegroundWindow(window.Handle);
+			refusal = Refused(addin);
+			ui.Invalidated.Clear();
+		}
+
+		/// <summary>
+		/// The texts the user is shown while the message loop runs until the counter has refused the add-in.
+		/// </summary>
+		protected readonly List<string> refusal;
+
+		protected static List<string> Refused(Addin addin)
+		{
+			return Answering(() =>
+			{
+				for (int i = 0; i < 100 && !addin.IsDisabled; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(50);
+				}
+			});
 		}
 
 		protected readonly string file = Path.GetTempFileName();

@@ -13,7 +13,7 @@ namespace JalmeRa.BaseAddin.Tests
 			Assert.Equal("Документ", ribbon.getLabel(doc));
 			Assert.Equal("Переводит документ, который открыт в Word", ribbon.getTooltip(doc));
 			Assert.Equal("Перевод документа, открытого в MS Word", ribbon.getSupertip(doc));
-			Assert.True(ribbon.getEnabled(doc));
+			Assert.False(ribbon.getEnabled(doc));
 			Assert.True(ribbon.getVisible(doc));
 			Assert.False(ribbon.getPressed(doc));
 		}
@@ -59,13 +59,12 @@ namespace JalmeRa.BaseAddin.Tests
 		}
 
 		[Fact]
-		public void WithoutAContextOrOnceDisabledControlsAreOff()
+		public void TheUsageCounterRefusesTheAddinAndItsControlsAreOff()
 		{
-			Assert.False(ribbon.getEnabled(new Ctl(IDs.SZ_DOC, null)));
-			Assert.False(ribbon.getPressed(new Ctl(IDs.SZ_SPEAK, null)));
-			var texts = Answering(() => addin.OnDisable("The licence's uses are spent."));
-			Assert.Equal(new[] { "The licence's uses are spent." }, texts);
+			Assert.True(addin.IsDisabled);
+			Assert.Equal(new[] { "No licence is installed." }, refusal);
 			Assert.False(ribbon.getEnabled(C(IDs.SZ_DOC)));
+			Assert.False(ribbon.getEnabled(C(IDs.SZ_DIRS)));
 			Assert.True(ribbon.getVisible(C(IDs.SZ_DOC)));
 		}
 

@@ -107,13 +107,13 @@ namespace JalmeRa.BaseAddin.Tests
 		}
 
 		[Fact]
-		public void AHostWithoutARibbonTranslatesAndOpensTheEngineDialogs()
+		public void AHostWithoutARibbonTranslates()
 		{
-			new Addin(null).StartAddin(null);
+			var other = new Addin(null);
+			other.StartAddin(null);
+			Refused(other);
 			var worker = new Worker(this);
 			Assert.Equal(Mark + "Hello", worker.TranslateText("Hello"));
-			worker.OnTplsMngr();
-			worker.OnDocTopic();
 		}
 
 		[Fact]
@@ -135,7 +135,7 @@ namespace JalmeRa.BaseAddin.Tests
 		[Fact]
 		public void SpeakingNeedsText()
 		{
-			Assert.True(ribbon.getEnabled(C(IDs.SZ_SPEAK)));
+			Assert.True(Worker.GetEnabled(C(IDs.SZ_SPEAK)));
 			Assert.Equal(new[] { R("MsgNoTextSpeak") }, Answering(() => Worker.OnSpeak()));
 		}
 
