@@ -245,6 +245,8 @@ namespace GALVEVEL
         {
             if (CommonPlugin.myMTForm != null)
             {
+                // The result goes to the web pane, in the bottom panel that starts collapsed.
+                CommonPlugin.myMTForm.dockPanel1.Show();
                 CommonPlugin.myMTForm.ExecuteCommand("translate_promt");
             }
         }

@@ -21,6 +21,8 @@ namespace GALVEVEL {
 		#endregion
 		public SentenceHelper() {
 			InitializeComponent();
+			// Mono lays this tool-strip text box out with no width; 200 is the designer's width.
+			this.toolStripTextBox_word.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
 			LocalizationEngine.LE.Localize(this);
 		}
 		private void SentenceHelper_Load(object sender, EventArgs e) {

@@ -425,8 +425,9 @@ namespace GALVEVEL
             if (MessageBox.Show(String.Format(LocalizationEngine.LE.str("sure_theme_delete"), item.Description), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 return;
 
-            // Removing the node also removes its child nodes from the tree.
-            treeView_Themes.Nodes.Remove(treeView_Themes.SelectedNode);
+            // Removing the node also removes its child nodes from the tree. (The node removes
+            // itself: Mono's Nodes.Remove removes only a root node.)
+            treeView_Themes.SelectedNode.Remove();
 
             try
             {

@@ -43,6 +43,10 @@ namespace GALVEVEL
             comboPasting.Items.Add(LocalizationEngine.LE.str("user_segments_substitute"));
             comboPasting.Items.Add(LocalizationEngine.LE.str("user_segments_substitutewtags"));
 
+            // The check boxes show the columns' "1"/"0" under Mono too (see TickCell).
+            foreach (DataGridViewCheckBoxColumn column in new[] { UseCurrent, IgnoreCase, dataGridViewCheckBoxColumn1, IgnoreCase1 })
+                column.CellTemplate = new TickCell { TrueValue = column.TrueValue, FalseValue = column.FalseValue };
+
             CommonPlugin.userSegments = this;
         }
 
@@ -95,6 +99,9 @@ namespace GALVEVEL
                 if (dataGridView_UserSegments.DataSource != null)
                 {
                     DataTable dt = (DataTable)dataGridView_UserSegments.DataSource;
+                    // Mono's DataGridView shows no reloaded rows while the same table stays bound,
+                    // so the grid lets go of it first and binds it again below.
+                    dataGridView_UserSegments.DataSource = null;
                     // Fill adds to the existing "segments" table, so its rows are dropped first.
                     // Otherwise a reload would keep rows deleted from the database.
                     dt.Rows.Clear();
@@ -553,5 +560,21 @@ namespace GALVEVEL
             MessageBox.Show(string.Format(LocalizationEngine.LE.str("exported_to_file"), exportPath), LocalizationEngine.LE.str("export"), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+    }
+
+    /// <summary>
+    /// A check box over a number column whose TrueValue is "1". .NET Framework's cell converts the
+    /// number; Mono's ticks only bool values, so a stored 1 showed unticked and was written back as
+    /// 0 when the grid passed through the cell. This cell gives the stored value as a bool.
+    /// </summary>
+    class TickCell : DataGridViewCheckBoxCell
+    {
+        protected override object GetValue(int rowIndex)
+        {
+            object value = base.GetValue(rowIndex);
+            if (value == null || value is bool)
+                return value;
+            return value.ToString() == TrueValue.ToString();
+        }
     }
 }

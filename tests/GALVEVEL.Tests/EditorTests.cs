@@ -46,6 +46,16 @@ namespace GALVEVEL.Tests
 			}
 		}
 
+		/// <summary>A key as the window system delivers it to the editor: key down, then its character; then the editor is painted.</summary>
+		private void Send(Keys key, char ch = '\0')
+		{
+			var wndProc = typeof(RichTextBox).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			wndProc.Invoke(ed, new object[] { Message.Create(ed.Handle, 0x100, (IntPtr)key, IntPtr.Zero) });
+			if (ch != '\0')
+				wndProc.Invoke(ed, new object[] { Message.Create(ed.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) });
+			ed.DrawToBitmap(new System.Drawing.Bitmap(ed.Width, ed.Height), ed.ClientRectangle);
+		}
+
 		private void Select(string text, string part)
 		{
 			ed.Text = text;
@@ -82,6 +92,28 @@ namespace GALVEVEL.Tests
 			Application.DoEvents();
 			Assert.True(panes.Visible && panes.Height > 100, panes.Bounds.ToString());
 			Assert.True(Field<RichTextBox>(box, "ed_original_1").Top >= Field<RichTextBox>(box, "ed_original_2").Bottom);
+		}
+
+		[Fact]
+		public void TypedTextKeepsItsColoursThroughBackSpaceAndDelete()
+		{
+			ed.SelectAll();
+			Send(Keys.Delete);
+			foreach (char ch in "Open the door now.")
+				Send((Keys)char.ToUpper(ch), ch);
+			for (int i = 0; i < 6; i++)
+				Send(Keys.Back, '\b');
+			Send(Keys.Home);
+			Send(Keys.Delete);
+			Send(Keys.End);
+			Send(Keys.Delete);
+			Send(Keys.Back, '\b');
+			Send(Keys.D1, '1');
+			Send(Keys.D2, '2');
+			Assert.Equal("pen the do12", ed.Text);
+			// (Mono reads the last character's colour from the one before it.)
+			var colours = Enumerable.Range(0, ed.TextLength - 1).Select(i => { ed.Select(i, 1); return ed.SelectionColor.Name; });
+			Assert.Equal(new[] { "Tomato", "Tomato", "Tomato", "DarkGreen", "Tomato", "Tomato", "Tomato", "DarkGreen", "Tomato", "Tomato", "Blue" }, colours);
 		}
 
 		[Fact]

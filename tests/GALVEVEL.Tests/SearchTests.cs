@@ -172,6 +172,20 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void TheBoxesShowTheStoredUseAndKeepItWhenPassed()
+		{
+			Open(Cat);
+			Add("toolStripButton_AddSegment", "cat", "кот");
+			Add("toolStripButton_AddSegment", "mat", "коврик");
+			Assert.Equal(new object[] { true, true }, Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["UseCurrent"].FormattedValue));
+			Grid.CurrentCell = Grid["UseCurrent", 0];
+			Grid.CurrentCell = Grid["UseCurrent", 1];
+			Grid.CurrentCell = Grid["SegmentName", 0];
+			Press(US, "toolStripButton_Save");
+			Assert.Equal(new[] { "cat=кот", "mat=коврик" }, Glossary());
+		}
+
+		[Fact]
 		public void UnticksSavesAndDeletesEntries()
 		{
 			MTMain mt = Open(Cat, "A dog.");
@@ -208,12 +222,14 @@ namespace GALVEVEL.Tests
 			Field<OpenFileDialog>(US, "openFileDialog1").FileName = Path.Combine(dir, "first", "doc.xml.mt");
 			Answering(() => Press(US, "toolStripButton_ImportSegments"));
 			Assert.Equal(new[] { "cat=кот", "red cat=рыжий кот" }, Glossary("second"));
+			Assert.Equal(2, Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
 
 			File.WriteAllLines(txt, new[] { "cat , кот", "dog , пёс", "no separator" });
 			Field<OpenFileDialog>(US, "openFileDialog1").FileName = txt;
 			Answering(() => Press(US, "toolStripButton_ImportSegments"));
 			// "name , translation" lines; what is there already and lines without the separator are left out.
 			Assert.Equal(new[] { "cat=кот", "red cat=рыжий кот", "dog=пёс" }, Glossary("second"));
+			Assert.Equal(3, Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
 		}
 
 		[Fact]

@@ -214,7 +214,10 @@ namespace GALVEVEL.Tests
 			main.OpenMT(MakeProject("proj", new[] { "Close the valve slowly." }));
 			Assert.True(engine.Enabled);
 
+			// The project window's start-up collapses its bottom panel, where the result is shown.
+			for (int i = 0; i < 40 && !Field<bool>(CommonPlugin.myMTForm, "_FormReady"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 			Press(main, "toolStripMenuItem_TranslatePromt");
+			Assert.True(CommonPlugin.myMTForm.dockPanel1.Visible);
 			foreach (string item in new[] { "toolStripMenuItem_ThemeTemplates", "toolStripMenuItem_CurrentSettings", "toolStripMenuItem_ReserveWord", "toolStripMenuItem_DictionaryEntry" })
 			{
 				Press(main, item);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Configuration;
 using GALVEVEL;
@@ -137,7 +138,12 @@ namespace MyTextControlWithCodeComletion
             // KeyPress fires before the character is inserted, so setting SelectionColor here
             // colours the character about to be typed. The brace test must come before the
             // special-character test, because both braces are also in special__chars.
-            if (chars.Contains(e.KeyChar.ToString()))
+            // A control key (BackSpace, Enter) types no character and sets no colour: Mono would
+            // keep that colour as an empty tag at the caret (see TidyTags).
+            if (char.IsControl(e.KeyChar))
+            {
+            }
+            else if (chars.Contains(e.KeyChar.ToString()))
             {
                 ed.SelectionColor = NonCyrilicColor;
             }
@@ -159,7 +165,8 @@ namespace MyTextControlWithCodeComletion
                     ed.SelectionColor = Color.DarkGreen;
             }
 
-            ed.SelectionBackColor = BgColorForChangedItems;
+            if (!char.IsControl(e.KeyChar))
+                ed.SelectionBackColor = BgColorForChangedItems;
 
             int selStart = ed.SelectionStart;
             Point p = ed.GetPositionFromCharIndex(selStart);
@@ -540,6 +547,31 @@ namespace MyTextControlWithCodeComletion
                 return false;
         }
         
+        /// <summary>
+        /// Mono's RichTextBox keeps the colour set for the next character as an empty tag. When
+        /// BackSpace or Delete removes the last character of a line before such a tag, the tags
+        /// are left past the text and painting fails until the program restarts; a deletion can
+        /// also leave the caret on a dropped tag, which the next colour change fails on. So before
+        /// each key the empty tag that ends the caret's line goes and the caret is set on its tag
+        /// again. .NET Framework's RichTextBox has no such document.
+        /// </summary>
+        private void TidyTags()
+        {
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            FieldInfo documentField = typeof(TextBoxBase).GetField("document", flags);
+            if (documentField == null)
+                return;
+            object document = documentField.GetValue(ed);
+            object line = document.GetType().GetProperty("CaretLine", flags).GetValue(document, null);
+            object tag = line.GetType().GetField("tags", flags).GetValue(line);
+            while (tag.GetType().GetProperty("Next").GetValue(tag, null) != null)
+                tag = tag.GetType().GetProperty("Next").GetValue(tag, null);
+            object previous = tag.GetType().GetProperty("Previous").GetValue(tag, null);
+            if (previous != null && (int)tag.GetType().GetProperty("Length").GetValue(tag, null) == 0)
+                previous.GetType().GetProperty("Next").SetValue(previous, null, null);
+            document.GetType().GetMethod("AlignCaret", flags, null, Type.EmptyTypes, null).Invoke(document, null);
+        }
+
         public bool ctrlPressed = false;
 
         List<string> _words;
@@ -552,6 +584,8 @@ namespace MyTextControlWithCodeComletion
         /// </summary>
         private void ed_KeyDown(object sender, KeyEventArgs e)
         {
+            TidyTags();
+
             // Down with the popup open saves the caret and moves focus into the word list, since
             // ed loses its caret while the list is focused. Any other key closes the popup first.
             if (e.KeyCode == Keys.Down && panel_listWords.Visible == true)
