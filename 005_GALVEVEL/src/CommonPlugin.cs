@@ -96,7 +96,9 @@ namespace GALVEVEL
             string standart_repository_folder = Application.StartupPath + @"\..\Repositories\";
 
             // Read from the file itself: under Mono, RefreshSection does not renew AppSettings.
-            string saved_Path = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"]?.Value;
+            KeyValueConfigurationElement saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"];
+            string saved_Path = null;
+            if (saved != null) saved_Path = saved.Value;
             if (saved_Path != null && saved_Path != "")
             {
                 if (System.IO.File.Exists(saved_Path) == true)

@@ -37,11 +37,11 @@ namespace GALVEVEL
         {
             // A missing key gives null, so the text box keeps its designer value. Read from the
             // file itself: under Mono, RefreshSection does not renew AppSettings.
-            string repository = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"]?.Value;
+            KeyValueConfigurationElement repository = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["RepositoryFile"];
 
             if (repository != null)
             {
-                this.textBox_Repository.Text = repository;
+                this.textBox_Repository.Text = repository.Value;
             }
 
             ds = new ThemeDataSet();

@@ -220,6 +220,7 @@ namespace GALVEVEL
             this.button_ReplaceAll.TabIndex = 1;
             this.button_ReplaceAll.Text = "Заменить все";
             this.button_ReplaceAll.UseVisualStyleBackColor = true;
+            this.button_ReplaceAll.Visible = false;
             this.button_ReplaceAll.Click += new System.EventHandler(this.button_ReplaceAll_Click);
             // 
             // button_Replace

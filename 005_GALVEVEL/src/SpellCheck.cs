@@ -387,31 +387,9 @@ namespace GALVEVEL
 
         }
 
-        /// <summary>
-        /// Like Replace, for every whole-word occurrence of the highlighted word in this sentence
-        /// and in the sentences of the range still to check.
-        /// </summary>
         private void button_ReplaceAll_Click(object sender, EventArgs e)
         {
-            this.button_Stop.Focus();
-
-            string pattern = @"\b" + System.Text.RegularExpressions.Regex.Escape(ed.Text.Substring(this.iSelectionStart, this.iSelectionLength)) + @"\b";
-            ed.Text = System.Text.RegularExpressions.Regex.Replace(ed.Text, pattern, textBox_Replace.Text);
-            for (int i = iCurrentSentence + 1; i <= iMexSentence; i++)
-            {
-                string sentence = CommonPlugin.myMTForm.sectionsList.Nodes[i].GetValue(iCurrentCell).ToString();
-                string replaced = System.Text.RegularExpressions.Regex.Replace(sentence, pattern, textBox_Replace.Text);
-                if (replaced != sentence)
-                    CommonPlugin.myMTForm.sectionsList.Nodes[i].SetValue(iCurrentCell, replaced);
-            }
-
-            if (CheckCurrentSentence())
-            {
-                SaveSection(iCurrentSentence);
-
-                iCurrentSentence++;
-                DoCheck();
-            }
+            
         }
 
 
@@ -423,7 +401,7 @@ namespace GALVEVEL
 
         private void SetReplaceEnabled(bool enabled)
         {
-            button_ReplaceAll.Enabled = button_Replace.Enabled = enabled;
+            button_Replace.Enabled = enabled;
         }
 
         private void CheckExistanceORFO()

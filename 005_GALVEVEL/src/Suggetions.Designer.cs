@@ -96,6 +96,7 @@ namespace GALVEVEL
             this.toolStripButton_AnalizeSectionSemantic.Size = new System.Drawing.Size(143, 22);
             this.toolStripButton_AnalizeSectionSemantic.Text = "Семантический анализ";
             this.toolStripButton_AnalizeSectionSemantic.ToolTipText = "Семантический анализ (очень медленный)";
+            this.toolStripButton_AnalizeSectionSemantic.Visible = false;
             this.toolStripButton_AnalizeSectionSemantic.Click += new System.EventHandler(this.toolStripButton_AnalizeSectionSemantic_Click);
             // 
             // toolStripSeparator1

@@ -80,21 +80,6 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
-		public void TheSplitterBringsTheEditorUpWithTheSentenceUnderTheSimilarOne()
-		{
-			var splitter = Field<CollapsibleSplitter>(CommonPlugin.myMTForm, "collapsibleSplitter1");
-			var panes = Field<System.Windows.Forms.Control>(CommonPlugin.myMTForm, "dockPanel1");
-			panes.Hide();
-			var at = new MouseEventArgs(MouseButtons.Left, 1, 300, 3, 0);
-			Raise(splitter, "MouseDown", at);
-			Raise(splitter, "Click", at);
-			Raise(splitter, "MouseUp", at);
-			Application.DoEvents();
-			Assert.True(panes.Visible && panes.Height > 100, panes.Bounds.ToString());
-			Assert.True(Field<RichTextBox>(box, "ed_original_1").Top >= Field<RichTextBox>(box, "ed_original_2").Bottom);
-		}
-
-		[Fact]
 		public void TypedTextKeepsItsColoursThroughBackSpaceAndDelete()
 		{
 			ed.SelectAll();

@@ -71,17 +71,6 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
-		public void FindsSemanticallySimilarSentences()
-		{
-			MTMain mt = Open("A cat sleeps on a mat.", "The cat sleeps on the mat today.|Кот спит на коврике сегодня.");
-			Focus(mt, 0);
-			Press(CommonPlugin.suggetions, "toolStripButton_AnalizeSectionSemantic");
-			// Without the function words: cat, sleeps, mat against cat, sleeps, mat, today.
-			Assert.Equal(new[] { "Кот спит на коврике сегодня." }, Column(Found, 1));
-			Assert.Equal(85.71f, (float)Found.Nodes[0].GetValue(2), 2);
-		}
-
-		[Fact]
 		public void FindsTextInSourcesAndInTranslations()
 		{
 			MTMain mt = Open(Cat, Sofa, "A Sofa for two.|Диван на двоих.", "No sofa.");

@@ -331,7 +331,7 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
-		public void SpellCheckReplacesAWordEverywhere()
+		public void SpellCheckReplacesTheMisspelledWordInEachSentence()
 		{
 			OpenWord(new[] { "The flie is here." }, new[] { "A flie." });
 			Answering(() => Press(main, "toolStripMenuItem_Orfography"), f =>
@@ -339,10 +339,10 @@ namespace GALVEVEL.Tests
 				((RadioButton)Find(f, "radioButton_En")).Checked = true;
 				((RadioButton)Find(f, "radioButton_AllSections")).Checked = true;
 				Press(f, "button_Start");
-				while (Find(f, "button_ReplaceAll").Enabled)
+				while (Find(f, "button_Replace").Enabled)
 				{
 					Find(f, "textBox_Replace").Text = "file";
-					Press(f, "button_ReplaceAll");
+					Press(f, "button_Replace");
 				}
 				f.Close();
 			});

@@ -28,23 +28,14 @@ namespace GALVEVEL.Tests
 		{
 			// A saved repository of another language pair: a project's repository is made beside it.
 			File.WriteAllText(Path.Combine(dir, "GermanToRussian.rep"), "");
-			SetConfig("RepositoryFile", Path.Combine(dir, "GermanToRussian.rep"));
+			CommonPlugin.SaveSetting("RepositoryFile", Path.Combine(dir, "GermanToRussian.rep"));
 		}
 
 		public override void Dispose()
 		{
 			base.Dispose();
-			SetConfig("RepositoryFile", "");
+			CommonPlugin.SaveSetting("RepositoryFile", "");
 			File.WriteAllText(Path.Combine(Application.StartupPath, "Themes.xml"), themes);
-		}
-
-		protected static void SetConfig(string key, string value)
-		{
-			Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-			configuration.AppSettings.Settings.Remove(key);
-			configuration.AppSettings.Settings.Add(key, value);
-			configuration.Save(ConfigurationSaveMode.Modified);
-			ConfigurationManager.RefreshSection("appSettings");
 		}
 
 		/// <summary>
