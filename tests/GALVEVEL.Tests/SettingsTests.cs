@@ -160,6 +160,30 @@ namespace GALVEVEL.Tests
 			Assert.Equal(new[] { "07.02" }, ProjectSettings.ThemeCodes);
 			Assert.Contains(Found, Search(0));
 		}
+
+		[Fact]
+		public void DeletingASubThemeTakesItOutOfTheTreeAndOfThemesXml()
+		{
+			main.OpenMT(MakeProject("proj", new[] { Query }));
+			TreeNode law = null;
+			var answers = new Action<Form>[] {
+				d =>
+				{
+					Press(d, "button_Add");
+					Press(d, "button_Add_SubTheme");
+					var tree = (TreeView)Find(d, "treeView_Themes");
+					law = tree.SelectedNode;
+					tree.SelectedNode = law.Nodes[0];
+					Press(d, "button_Delete"); // the question is answered yes
+				},
+				f => { Type(f, "07", "textBox_Code"); Type(f, "Law", "textBox_Description"); },
+				f => { Type(f, "01", "textBox_Code"); Type(f, "Contracts", "textBox_Description"); } };
+			int next = 0;
+			Answering(() => Press(main, "toolStripMenuItem_Settings"), f => answers[next++](f));
+
+			Assert.Equal(0, law.Nodes.Count);
+			Assert.DoesNotContain("<Code>07.01</Code>", File.ReadAllText(Path.Combine(Application.StartupPath, "Themes.xml")));
+		}
 	}
 
 	public class RepositoryTests : Bench
