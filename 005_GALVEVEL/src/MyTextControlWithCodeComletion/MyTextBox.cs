@@ -564,8 +564,9 @@ namespace MyTextControlWithCodeComletion
             object document = documentField.GetValue(ed);
             object line = document.GetType().GetProperty("CaretLine", flags).GetValue(document, null);
             object tag = line.GetType().GetField("tags", flags).GetValue(line);
-            while (tag.GetType().GetProperty("Next").GetValue(tag, null) != null)
-                tag = tag.GetType().GetProperty("Next").GetValue(tag, null);
+            object next;
+            while ((next = tag.GetType().GetProperty("Next").GetValue(tag, null)) != null)
+                tag = next;
             object previous = tag.GetType().GetProperty("Previous").GetValue(tag, null);
             if (previous != null && (int)tag.GetType().GetProperty("Length").GetValue(tag, null) == 0)
                 previous.GetType().GetProperty("Next").SetValue(previous, null, null);
