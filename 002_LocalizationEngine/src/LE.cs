@@ -291,11 +291,12 @@ namespace LocalizationEngine
             ContainerInfo cont = GetContainer(control_name);
             if (cont != null)
             {
-                // As above, a non-ToolStripMenuItem top-level item throws. Drop-down items are
+                // Top-level items that are not ToolStripMenuItem are skipped. Drop-down items are
                 // only visited when their parent item has an entry in the container.
-                foreach (ToolStripMenuItem item in menu.Items)
+                foreach (ToolStripItem topItem in menu.Items)
                 {
-                    if (cont.Controls.ContainsKey(item.Name))
+                    ToolStripMenuItem item = topItem as ToolStripMenuItem;
+                    if (item != null && cont.Controls.ContainsKey(item.Name))
                     {
                         ControlInfo control = cont.Controls[item.Name];
                         item.Text = control.Text;
