@@ -389,9 +389,9 @@ namespace GALVEVEL
                int start = 0;
                while (start < ed.Text.Length)
                {
-                   ed.SelectionStart = start;
+                   ed.SelectionStart = start > 0 ? start - 1 : start;
                    ed.SelectionLength = 1;
-                   // The color of the character at start decides where this run ends.
+                   // The color of the run's first character decides where this run ends.
                    System.Drawing.Color color = ed.SelectionColor;
 
                    bool iter_start = false;
@@ -489,7 +489,7 @@ namespace GALVEVEL
 
                try
                {
-                   ShowSimilarSentence(Original_1, Original_2, orig_1, orig_2, orig_type1, orig_type2);
+                   ShowSimilarSentence(Original_1, Original_2, orig_2, orig_1, orig_type2, orig_type1);
                }
                catch
                {
@@ -497,7 +497,7 @@ namespace GALVEVEL
 
                try
                {
-                   ShowSimilarSentence(Translation_1, Translation_2, trans_1, trans_2, trans_type1, trans_type2);
+                   ShowSimilarSentence(Translation_1, Translation_2, trans_2, trans_1, trans_type2, trans_type1);
                }
                catch
                {
