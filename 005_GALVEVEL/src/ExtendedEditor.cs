@@ -44,8 +44,9 @@ namespace GALVEVEL
             }
         }
         /// <summary>
-        /// Spell-on-move is on only when "Spelling" is "orfo" and "Spell_on_save_segment" is
-        /// "true", both case-insensitive. Any other value turns both flags off.
+        /// Spell-on-move is on only when "Spelling" is "orfo", the checker passes its probe and
+        /// "Spell_on_save_segment" is "true", both case-insensitive. Any other value turns both
+        /// flags off.
         /// </summary>
         public void SetSpellChecking()
         {
@@ -71,7 +72,7 @@ namespace GALVEVEL
                 checkWhenExit = false;
                 return;
             }
-            if (checkByORFO)
+            if (checkByORFO && hasORFO)
             {
                 checkWhenExit = false;
                 string add = ConfigurationManager.AppSettings["Spell_on_save_segment"];
@@ -231,7 +232,8 @@ namespace GALVEVEL
 				// starts at 0 rather than 1.
 				if(selectionStart==1)
 				{
-					if(!sep.Contains(myTextBox1.ed_color.Text[selectionStart-1].ToString())) 
+					char first = myTextBox1.ed_color.Text[selectionStart-1];
+					if(!sep.Contains(first.ToString()) && first!=' ' && first!='\n') 
 					{
 						selectionStart--;
 					}
