@@ -39,8 +39,8 @@ namespace GALVEVEL
         private Label _statusLabel;
         private ProgressBar _progressBar;
         /// <summary>
-        /// Source of the "[n]" bookmarks, shared by import and export. It is never reset, so a
-        /// second pass on the same instance continues numbering where the first stopped.
+        /// Source of the "[n]" bookmarks, shared by import and export. It is reset at the start
+        /// of each import and export pass, so every pass numbers from the same point.
         /// </summary>
         private long iNodesCnt;
 
@@ -95,7 +95,8 @@ namespace GALVEVEL
             }
             // Any earlier copy in the project folder is overwritten. From here on the filter works
             // on the copy, e.g. projectFile "C:\p\a.xml.mtprj".
-            File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
             fileName = projectPath + Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
 
@@ -109,6 +110,9 @@ namespace GALVEVEL
         {
 
             documentData.Clear();
+            documentDataBookmarks.Clear();
+            paragraphsXML.Clear();
+            iNodesCnt = 0;
             if (!projectPath.EndsWith("\\"))
             {
                 projectPath += "\\";
@@ -277,10 +281,14 @@ namespace GALVEVEL
             Chilkat.Xml item = doc.FirstChild();
 
             Chilkat.Xml res = new Chilkat.Xml();
-            // Only the root's tag and encoding are carried over. Attributes are copied for
-            // descendants only.
+            // The root's tag, encoding and attributes are carried over.
             res.Encoding = doc.Encoding;
             res.Tag = doc.Tag;
+            for (int i = 0; !string.IsNullOrEmpty(doc.GetAttributeName(i)); i++)
+            {
+                res.AddAttribute(doc.GetAttributeName(i), doc.GetAttributeValue(i));
+            }
+            iNodesCnt = 0;
 
             for (; item != null; item = item.NextSibling())
             {

@@ -177,6 +177,14 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void TheSimpleXmlExportKeepsTheRootsAttributes()
+		{
+			string source = Path.Combine(dir, "s.xml");
+			File.WriteAllText(source, Xml + "<doc xmlns:x=\"urn:x\" lang=\"en\"><p>Hello.</p></doc>");
+			Assert.Contains("<doc xmlns:x=\"urn:x\" lang=\"en\">", Export(NewProject(source), true));
+		}
+
+		[Fact]
 		public void OpensTheOriginal()
 		{
 			string source = Document("a.docx", "The first sentence.");
