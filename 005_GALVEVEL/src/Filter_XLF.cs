@@ -89,7 +89,8 @@ namespace GALVEVEL
 
             // The copy overwrites any earlier copy in the project folder. From here on, fileName
             // points at the copy, so the descriptor paths refer to the project's own file.
-            File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
 
             fileName = projectPath + Path.GetFileName(fileName);
 
@@ -278,7 +279,7 @@ namespace GALVEVEL
                 _documentData = "";
                 for (int i = 0; i < parts.Length; i++)
                 {
-                    int indexOfSemi = parts[i].IndexOf(";");
+                    int indexOfSemi = i > 0 ? parts[i].IndexOf(";") : -1;
                     if (indexOfSemi > 0)
                     {
                         _documentData += parts[i].Substring(indexOfSemi + 1, parts[i].Length - indexOfSemi - 1);
