@@ -134,9 +134,10 @@ namespace GALVEVEL
             {
                 System.IO.Directory.CreateDirectory(projectPath);
             }
-            // File.Copy throws if a file of the same name is already in the project folder. From
-            // here on, fileName refers to the copy.
-            System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName));
+            // The copy overwrites any earlier copy in the project folder. From here on, fileName
+            // refers to the copy.
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+                System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName), true);
             fileName = projectPath + System.IO.Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
             // Only DOCX/DOCM are unpacked. A Word XML file is read directly from the copy.
@@ -197,6 +198,7 @@ namespace GALVEVEL
             docxReader.XmlResolver = null;
             XmlDocument doc = new XmlDocument();
             doc.Load(docxReader);
+            docxReader.Close();
             XmlTextWriter xmlWriter = new XmlTextWriter(exportFileName, System.Text.Encoding.UTF8);
             XmlDocument newXmlDoc = new XmlDocument();
             // The counter is reset so that paragraph IDs are assigned as they were during import.
@@ -236,6 +238,7 @@ namespace GALVEVEL
             catch(Exception ex)
             {
                 MessageBox.Show(LocalizationEngine.LE.str("export_error")+ex.Message, LocalizationEngine.LE.str("err"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                xmlWriter.Close();
                 return;
             }
             newXmlDoc.WriteTo(xmlWriter);
@@ -381,6 +384,7 @@ namespace GALVEVEL
                 switch (n.Name)
                 {
                     case "wx:sect":
+                    case "wx:sub-section":
                         XmlNode nodeSect = writerDoc.ImportNode(n, false);
                         _destNode = destNode.AppendChild(nodeSect);
                         _sourceNode = n;
@@ -397,6 +401,7 @@ namespace GALVEVEL
                         string nodeText = GetParagraphText(n, out parID);
 
                         XmlNode newNode = writerDoc.ImportNode(n, false);
+                        iPicParCnt = parID;
                         ProcessParagraphTranslationWithTags("[" + parID.ToString() + "]", n, destNode.AppendChild(newNode), writerDoc, nodeText);
                         continue;
                     case "w:tbl":
@@ -428,6 +433,7 @@ namespace GALVEVEL
                         string nodeText = GetParagraphText(n, out parID);
 
                         XmlNode newNode = writerDoc.ImportNode(n, false);
+                        iPicParCnt = parID;
                         ProcessParagraphTranslationWithTags("[" + parID.ToString() + "]", n, destNode.AppendChild(newNode), writerDoc, nodeText);
                         break;
                     default:
@@ -452,14 +458,15 @@ namespace GALVEVEL
                        
                         case "w:p":
                             long parID;
+                            long savedCnt = iNodesCnt;
                             string nodeText = GetParagraphText(n, out parID);
                             XmlNode newNode = writerDoc.ImportNode(n, false);
                             // GetParagraphText on the enclosing paragraph has already numbered
                             // this text-box paragraph, because ProcessNode reaches w:txbxContent
-                            // and calls ProcessBody. The counter and the ID are therefore stepped
-                            // back by one so it is not counted twice.
-                            iNodesCnt--;
-                            parID--;
+                            // and calls ProcessBody. The counter is therefore restored, and the ID
+                            // is taken in order after the enclosing paragraph's ID.
+                            iNodesCnt = savedCnt;
+                            parID = ++iPicParCnt;
                             ProcessParagraphTranslationWithTags("[" + parID.ToString() + "]", n, destNode.AppendChild(newNode), writerDoc, nodeText);
                             break;
                         case "w:tbl":
@@ -609,14 +616,17 @@ namespace GALVEVEL
             {
                 if (n.Name != "w:r" && n.Name != "w:hyperlink")
                 {
-                    dest_parNode.AppendChild(writerDoc.ImportNode(n, true));
+                    if (n.Name == "w:pPr")
+                        dest_parNode.PrependChild(writerDoc.ImportNode(n, true));
+                    else
+                        dest_parNode.AppendChild(writerDoc.ImportNode(n, true));
                 }
             }
-            // When the translation is blank, the source children are copied, and the progress bar
+            // When the translation is blank, the source text runs are copied, and the progress bar
             // is still advanced.
             if (translatedText.Trim() == "")
             {
-                foreach (XmlNode n in parNode.ChildNodes)
+                foreach (XmlNode n in nodes)
                 {
                     dest_parNode.AppendChild(writerDoc.ImportNode(n, true));
                 }
@@ -628,7 +638,7 @@ namespace GALVEVEL
             int idTag = 0;
             XmlNode curNode;
             int j;
-            for (int i = 0; i < tags.Count; i++)
+            for (int i = 0; i < tags.Count && nodes.Count > 0; i++)
             {
                 idTag = tags[i];
                 j = i;
@@ -803,6 +813,7 @@ namespace GALVEVEL
         #endregion
 
         private long iNodesCnt = 0;
+        private long iPicParCnt = 0;
         private bool inPar = false;
         private bool deleting = false;
         private XmlNode _destNode = null;
