@@ -146,7 +146,8 @@ namespace GALVEVEL
             // The source is copied into the project folder, overwriting any earlier copy, and
             // fileName then points at that copy. For example, "C:\docs\a.odt" with project "C:\p\"
             // gives "C:\p\a.odt" and "C:\p\a.odt.mtprj".
-            File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
 
             fileName = projectPath + Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
@@ -684,8 +685,11 @@ namespace GALVEVEL
                     // each using a copy of the text child its marker points to as the loop's node.
                     if (ended && seg0 < dataSegments.Count - 1)
                     {
+                        int nextIndex = tagsFound[seg0];
+                        if (nextIndex >= xmlCnt)
+                            nextIndex = index0;
                         node0 = new Chilkat.Xml();
-                        node0.LoadXml(xmlNodes[tagsFound[seg0]].GetXml());
+                        node0.LoadXml(xmlNodes[nextIndex].GetXml());
                     }
                     seg0++;
                 }
@@ -831,6 +835,7 @@ namespace GALVEVEL
                                 break;
                             }
                         }
+                        if (tagOK) return true;
                     }
                 }
             }
@@ -1219,7 +1224,10 @@ namespace GALVEVEL
                             x = xmlNode.Content;
                         }
                         else if (tags.Length == 1 && xmlNode.NumChildren > 0)
+                        {
+                            tF = false;
                             continue;
+                        }
                         else
                         {
                             x = ProcessParagraph(xmlNode, ttt, FileTags);
