@@ -110,7 +110,8 @@ namespace GALVEVEL
             if (!Directory.Exists(this.workingPath))
                 Directory.CreateDirectory(this.workingPath);
 
-            File.Copy(this.fileName, this.projectPath + Path.GetFileName(this.fileName), true);
+            if (!string.Equals(Path.GetFullPath(this.fileName), Path.GetFullPath(this.projectPath + Path.GetFileName(this.fileName)), StringComparison.OrdinalIgnoreCase))
+                File.Copy(this.fileName, this.projectPath + Path.GetFileName(this.fileName), true);
             this.fileName = this.projectPath + Path.GetFileName(this.fileName);
 
             this.projectFile = this.projectPath + Path.GetFileName(this.fileName) + ".mtprj";
@@ -405,7 +406,8 @@ namespace GALVEVEL
             max_tags_paragraph = wp.NumChildrenHavingTag(tags[0]);
             int j1;
             for (j1 = 0; j1 < FileTags.Count; j1++)
-                max_tags_paragraph = max_tags_paragraph + wp.NumChildrenHavingTag(((string[])FileTags[j1])[1]);
+                if (((string[])FileTags[j1]).Length > 1)
+                    max_tags_paragraph = max_tags_paragraph + wp.NumChildrenHavingTag(((string[])FileTags[j1])[1]);
             //seperate word document paragrah into segments
             int tag_index = 0;
             int my_x = 0;
@@ -601,7 +603,7 @@ namespace GALVEVEL
             for (int i2 = 0; i2 < FileTags.Count; i2++)
             {
                 String[] filTags = (String[])FileTags[i2];
-                if (tag.Tag == filTags[1])
+                if (filTags.Length > 1 && tag.Tag == filTags[1])
                 {
                     Chilkat.Xml cnd = tag;
                     for (int j2 = 2; j2 < filTags.Length; j2++)
@@ -650,6 +652,7 @@ namespace GALVEVEL
                                 break;
                             }
                         }
+                        if (isExists) return true;
                     }
                 }
             }
@@ -685,6 +688,7 @@ namespace GALVEVEL
 
             for (int i4 = 0; i4 < FileTags.Count; i4++)
             {
+                if (((String[])FileTags[i4]).Length <= 1) continue;
                 Chilkat.Xml cnd = tag.GetChildWithTag(((String[])FileTags[i4])[1]);
                 if (cnd != null)
                 {
