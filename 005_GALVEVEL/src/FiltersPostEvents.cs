@@ -256,6 +256,7 @@ namespace GALVEVEL
         #region Update database
 
         int savingNodesCnt = 0;
+        long savedMaxID = 0;
         int currentParagraphCnt = 0;
 
         SQLiteConnection conn;
@@ -368,6 +369,9 @@ namespace GALVEVEL
                 SQLiteCommandBuilder builder = new SQLiteCommandBuilder(da);
 
                 da.Fill(ds, "sections");
+
+                object maxID = ds.Tables["sections"].Compute("MAX(ID)", "");
+                savedMaxID = (maxID == null || maxID == DBNull.Value) ? 0 : Convert.ToInt64(maxID);
             }
         }
 
@@ -456,8 +460,8 @@ namespace GALVEVEL
             string section_guid = CommonPlugin.regex_remove_extra_spces.Replace(originalText, " ") + "\r\n"; 
 
             DataRow dr = ds.Tables["sections"].NewRow();
-            // savingNodesCnt is incremented first, so IDs start at 1 on each import.
-            dr["ID"] = savingNodesCnt;
+            // savingNodesCnt is incremented first, so IDs continue after the highest ID already stored.
+            dr["ID"] = savedMaxID + savingNodesCnt;
             dr["ParentID"] = 0;
             dr["section_original"] = section_guid;
             dr["section_found"] = "";
@@ -489,7 +493,7 @@ namespace GALVEVEL
             savingNodesCnt++;
 
             DataRow dr = ds.Tables["sections"].NewRow();
-            dr["ID"] = savingNodesCnt;
+            dr["ID"] = savedMaxID + savingNodesCnt;
             dr["ParentID"] = 0;
             dr["section_original"] = originalText;
             dr["section_found"] = "";
