@@ -207,9 +207,10 @@ namespace GALVEVEL
 				Directory.CreateDirectory(projectPath);
 			}
 
-			// Copies the document into the project directory. File.Copy without overwrite throws
-			// if a file of that name is already there. From here on fileName points to the copy.
-			File.Copy(fileName, projectPath + Path.GetFileName(fileName));
+			// Copies the document into the project directory, overwriting an earlier copy of that
+			// name. From here on fileName points to the copy.
+			if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+				File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
 			fileName = projectPath + Path.GetFileName(fileName);
 
 			projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
@@ -431,9 +432,9 @@ namespace GALVEVEL
 				if(st >= 0 && segment != "")
 				{
 					segmentTags.Add(st);
-					// Spaces travel as "/!spc!/" and turn back into spaces only after GetXml in
-					// ProcessExport. Both places must use the same marker.
-					segmentTexts.Add(CommonPlugin.ReplaceEx(segment," ","/!spc!/"));
+					// Spaces are written as "/!spc!/" when the text is set below and turn back into
+					// spaces only after GetXml in ProcessExport. Both places must use the same marker.
+					segmentTexts.Add(segment);
 				}
 			}
 
@@ -455,7 +456,7 @@ namespace GALVEVEL
 					{
 						if((runNode.Tag=="w:r" && runNode.HasChildWithTag("w:t"))
 							|| ((runNode.Tag == "w:hyperlink" || runNode.Tag == "w:hlink" || runNode.Tag == "w:fldSimple" || runNode.Tag == "w:smartTag") 
-								&& runNode.FindChild("w:r").HasChildWithTag("w:t")))
+								&& runNode.FindChild("w:r") != null && runNode.FindChild("w:r").HasChildWithTag("w:t")))
 						{
 							// defRunNum is the position in runNodes of the first run that holds
 							// text. Segments pointing past the runs, or at a run without text,
@@ -517,7 +518,10 @@ namespace GALVEVEL
 					}
 					else if(newRun.Tag == "w:hyperlink" || newRun.Tag == "w:hlink" || newRun.Tag == "w:fldSimple")
 					{
-						newRun.FindChild("w:r").FindChild("w:t").Content = "";
+						if(newRun.FindChild("w:r") != null && newRun.FindChild("w:r").HasChildWithTag("w:t"))
+						{
+							newRun.FindChild("w:r").FindChild("w:t").Content = "";
+						}
 					}
 					else if(newRun.Tag == "w:smartTag")
 					{
@@ -569,7 +573,7 @@ namespace GALVEVEL
 						}
 						else
 						{
-							string translation = segmentTexts[segmentTagsCount];
+							string translation = CommonPlugin.ReplaceEx(segmentTexts[segmentTagsCount]," ","/!spc!/");
 							if(tmpNewRun.Tag=="w:r")
 							{
 								// Without xml:space="preserve" Word drops leading and trailing
@@ -590,13 +594,13 @@ namespace GALVEVEL
 							}
 							else if(tmpNewRun.Tag == "w:smartTag")
 							{
-								if(newRun.HasChildWithTag("w:r"))
+								if(tmpNewRun.HasChildWithTag("w:r"))
 								{
-									newRun.FindChild("w:r").FindChild("w:t").Content = translation;
+									tmpNewRun.FindChild("w:r").FindChild("w:t").Content = translation;
 								}
-								else if(newRun.HasChildWithTag("w:smartTag"))
+								else if(tmpNewRun.HasChildWithTag("w:smartTag"))
 								{
-									newRun.FindChild("w:smartTag").FindChild("w:r").FindChild("w:t").Content = translation;
+									tmpNewRun.FindChild("w:smartTag").FindChild("w:r").FindChild("w:t").Content = translation;
 								}
 							}
 						}
@@ -936,7 +940,7 @@ namespace GALVEVEL
 					if(child.Tag=="w:hyperlink" || child.Tag=="w:hlink" || child.Tag=="w:fldSimple")
 					{
 						 // Only the first w:r inside a hyperlink or field is read.
-						 subchild = child.FindChild("w:r").FirstChild();
+						 subchild = child.FindChild("w:r") != null ? child.FindChild("w:r").FirstChild() : null;
 					}
 					else
 					{
