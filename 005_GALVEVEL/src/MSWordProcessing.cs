@@ -157,8 +157,8 @@ namespace GALVEVEL
 		public void PrepareDB(string projectPath)
 		{
 
-			// The row ID counter restarts for each project. ProcessSavingSection increments it
-			// before use, so IDs start at 1.
+			// The row ID counter restarts for each project and continues after the highest stored ID.
+			// ProcessSavingSection increments it before use, so IDs in a new project start at 1.
 			savingNodesCnt = 0;                    //обнуляем каунтер для сохранения
 			// dbPath below is built by plain concatenation. For example, "C:\proj" and "a.doc"
 			// give "C:\proj\a.doc.mt".
@@ -228,6 +228,8 @@ namespace GALVEVEL
 				// ID primary key.
 				SQLiteCommandBuilder sb = new SQLiteCommandBuilder(da);
 				da.Fill(ds, "sections");
+				if (ds.Tables["sections"].Rows.Count > 0)
+					savingNodesCnt = Convert.ToInt32(ds.Tables["sections"].Rows[ds.Tables["sections"].Rows.Count - 1]["ID"]);
 			}
 
 			#endregion
