@@ -185,9 +185,10 @@ namespace GALVEVEL
                 System.IO.Directory.CreateDirectory(projectPath);
             }
 
-            // File.Copy does not overwrite, so importing the same file name into one project
-            // folder a second time throws IOException before anything is parsed.
-            System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName));
+            // Importing the same file name into one project folder a second time overwrites the
+            // earlier copy.
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
+                System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName), true);
             // The copy must finish before this reassignment, because the project file and the
             // ".mt" path are then built from the copied name. Example: projectPath "C:\proj\" and
             // fileName "D:\in\a.tmx" give the copy "C:\proj\a.tmx" and the project file
@@ -821,8 +822,8 @@ namespace GALVEVEL
             GoogleLanguages.Add("SpanishToEnglish", RavSoft.GoogleTranslator.Mode.SpanishToEnglish);
             GoogleLanguages.Add("EnglishToItalian", RavSoft.GoogleTranslator.Mode.EnglishToItalian);
             GoogleLanguages.Add("ItalianToEnglish", RavSoft.GoogleTranslator.Mode.ItalianToEnglish);
-            GoogleLanguages.Add("EnglishToPortugese", RavSoft.GoogleTranslator.Mode.EnglishToPortugese);
-            GoogleLanguages.Add("PortugeseToEnglish", RavSoft.GoogleTranslator.Mode.PortugeseToEnglish);
+            GoogleLanguages.Add("EnglishToPortuguese", RavSoft.GoogleTranslator.Mode.EnglishToPortugese);
+            GoogleLanguages.Add("PortugueseToEnglish", RavSoft.GoogleTranslator.Mode.PortugeseToEnglish);
             GoogleLanguages.Add("EnglishToRussian", RavSoft.GoogleTranslator.Mode.EnglishToRussian);
             GoogleLanguages.Add("RussianToEnglish", RavSoft.GoogleTranslator.Mode.RussianToEnglish);
 
