@@ -41,7 +41,12 @@ namespace GALVEVEL
                 if (ds1.Tables["sections"].Columns.Contains("section_paragraph_XML"))
                     this.currentDbVersion = 2;
                 else
-                    this.currentDbVersion = 1;
+                {
+                    //Добавляем поле section_paragraph_XML
+                    command.CommandText = "ALTER TABLE sections ADD COLUMN section_paragraph_XML varchar";
+                    command.ExecuteNonQuery();
+                    this.currentDbVersion = 2;
+                }
 
                 if (ds1.Tables["sections"].Columns.Contains("section_length"))
                     this.currentDbVersion = 3;

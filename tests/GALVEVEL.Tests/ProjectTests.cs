@@ -155,6 +155,20 @@ namespace GALVEVEL.Tests
 			Assert.NotNull(CommonPlugin.userSegments.Parent.Parent);
 		}
 
+		[Fact]
+		public void AProjectOfTheOldestStructureOpensWithItsSentences()
+		{
+			string doc = MakeProject("old", "Close the valve.");
+			using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + doc + ".mt"))
+			{
+				connection.Open();
+				new System.Data.SQLite.SQLiteCommand("create table old as select ID, ParentID, section_original, section_found, section_translated, percentage, section_name, section_paragraph, section_level from sections;"
+					+ " drop table sections; alter table old rename to sections", connection).ExecuteNonQuery();
+			}
+			main.OpenMT(doc);
+			Assert.Equal(new[] { "Close the valve." }, Column(0));
+		}
+
 		/// <summary>
 		/// The draft keeps the source of untranslated sentences, the final document drops it.
 		/// </summary>
