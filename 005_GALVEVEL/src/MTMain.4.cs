@@ -62,7 +62,7 @@ namespace GALVEVEL
                     mycolor = CommonPlugin.ColorByIndex(e.CellText);                    
 
                     // Both ends use the same colour, so the gradient paints as a flat fill.
-                    brush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, mycolor, mycolor, 180f);
+                    using (brush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, mycolor, mycolor, 180f))
                     if (brush != null)
                     {
                         e.Graphics.FillRectangle(brush, r);
