@@ -44,10 +44,10 @@ namespace GALVEVEL {
 							Chilkat.Xml xmlTag;
 							string isLink = "";
 							if (xml.Tag == "w:hyperlink" || xml.Tag == "w:hlink") {
-								xmlTag = xml.GetChildWithTag("w:r").GetChildWithTag("w:t");
+								xmlTag = xml.HasChildWithTag("w:r") ? xml.GetChildWithTag("w:r").GetChildWithTag("w:t") : null;
 								isLink = " <<гиперссылка>> ";
 							} else if (xml.Tag == "w:fldSimple") {
-								xmlTag = xml.GetChildWithTag("w:r").GetChildWithTag("w:t");
+								xmlTag = xml.HasChildWithTag("w:r") ? xml.GetChildWithTag("w:r").GetChildWithTag("w:t") : null;
 								isLink = " <<поле>> ";
 							} else {
 								xmlTag = xml.GetChildWithTag("w:t");
@@ -176,11 +176,11 @@ namespace GALVEVEL {
                         for (int j = 2; j < (FileTags[i] as string[]).Length; j++) { // Проверяем каждую глубину вложенных ключевых тегов
                             if (headTag.HasChildWithTag((FileTags[i] as string[])[j])) {
                                 headTag = headTag.GetChildWithTag((FileTags[i] as string[])[j]);
-                                // Each path whose second segment matches overwrites ctrl, so the
-                                // last such path decides the result.
+                                // The first path that matches to its end decides the result.
                                 ctrl = true;
                             } else { ctrl = false; break; }
                         }
+                        if (ctrl) { return true; }
                     }
                 }
             }
