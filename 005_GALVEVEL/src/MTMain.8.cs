@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 using System.Data.SQLite;
 
@@ -364,9 +365,9 @@ namespace GALVEVEL
             // followed by "&gt" are shown with ")".
             for (int i = 0; i < 50; i++)
             {
-                translation = translation.Replace(i.ToString() + ")", "<FONT COLOR=BLACK size=2px><br/><strong>" + i.ToString() + ")</strong>");
-                translation = translation.Replace(i.ToString() + "&gt", "<FONT COLOR=BLACK size=2px><br/><strong>" + i.ToString() + ")</strong>");
-                translation = translation.Replace(i.ToString() + ".", "<FONT COLOR=GRAY size=2px><br/><strong>" + i.ToString() + ".</strong><FONT COLOR=BLACK>");
+                translation = Regex.Replace(translation, "(?<![0-9])" + i.ToString() + @"\)", "<FONT COLOR=BLACK size=2px><br/><strong>" + i.ToString() + ")</strong>");
+                translation = Regex.Replace(translation, "(?<![0-9])" + i.ToString() + "&gt", "<FONT COLOR=BLACK size=2px><br/><strong>" + i.ToString() + ")</strong>");
+                translation = Regex.Replace(translation, "(?<![0-9])" + i.ToString() + @"\.", "<FONT COLOR=GRAY size=2px><br/><strong>" + i.ToString() + ".</strong><FONT COLOR=BLACK>");
             }
 
             translation = translation.Replace("_Ex:", "<FONT COLOR=GRAY size=2px><strong></strong>");
