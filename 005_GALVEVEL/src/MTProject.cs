@@ -169,7 +169,7 @@ namespace GALVEVEL
 			}
 
 			// add docs
-			openFileDialog1.Filter += "|Word 2003 XML (*.xml)|*.xml|TMX(*.tmx)|*.tmx|XLIFF(*.xlf)|*.xlf";
+			openFileDialog1.Filter += (openFileDialog1.Filter == "" ? "" : "|") + "Word 2003 XML (*.xml)|*.xml|TMX(*.tmx)|*.tmx|XLIFF(*.xlf)|*.xlf";
 			//add simple xml doc
 			openFileDialog1.Filter += "|Simple XML (*.xml)|*.xml";
 			// Each filter entry is a "text|pattern" pair and FilterIndex is 1-based. Half the
@@ -767,6 +767,14 @@ namespace GALVEVEL
 					// The bare extension becomes the file format, e.g. "docx".
 					CommonPlugin.fileFormat = ext;
 					GoLastStage();
+				}
+				else
+				{
+					bImportStarted = false;
+					groupBox1.Enabled = true;
+					groupBox2.Enabled = true;
+					cmdStartImport.Enabled = true;
+					cmdExit.Enabled = true;
 				}
 			}
 		}

@@ -142,6 +142,23 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void AFileNoFilterReadsLeavesTheNewProjectFormUsable()
+		{
+			File.WriteAllText(Path.Combine(dir, "a.txt"), "Hello.");
+			bool usable = false;
+			Click("toolStripMenuItem_NewProject", DialogResult.OK, f =>
+			{
+				if (!(f is MTProject)) return;
+				Field<TextBox>(f, "txtProjectsFolder").Text = dir;
+				Field<TextBox>(f, "txtProjectName").Text = "proj";
+				Field<TextBox>(f, "txtFileToImport").Text = Path.Combine(dir, "a.txt");
+				Field<Button>(f, "cmdStartImport").PerformClick();
+				usable = Field<Button>(f, "cmdExit").Enabled && Field<Button>(f, "cmdStartImport").Enabled;
+			});
+			Assert.True(usable);
+		}
+
+		[Fact]
 		public void SavedEditsAndPanesComeBackOnOpening()
 		{
 			string doc = NewProject(Document("a.docx", "The first sentence."));
