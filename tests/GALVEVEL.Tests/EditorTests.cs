@@ -111,6 +111,11 @@ namespace GALVEVEL.Tests
 			Key(Keys.Down);
 			Raise(list, "KeyDown", new KeyEventArgs(Keys.Return));
 			Assert.Equal("автомобиль автомобиль", ed.Text);
+			// Ctrl+Space again, with the popup open, pastes its chosen word.
+			Type(" ав");
+			Key(Keys.Space, true);
+			Key(Keys.Space, true);
+			Assert.Equal("автомобиль автомобиль автомобиль", ed.Text);
 		}
 
 		[Fact]
@@ -233,6 +238,10 @@ namespace GALVEVEL.Tests
 		{
 			float size = ed.Font.Size;
 			ed.Text = "машина";
+			ed.Select(ed.TextLength, 0);
+			Send(Keys.Add, '+');
+			Assert.Equal("машина+", ed.Text);
+			Assert.Equal(size, ed.Font.Size);
 			Key(Keys.Add, true);
 			Assert.Equal(size + 0.5f, ed.Font.Size);
 			Assert.Equal((size + 0.5f).ToString(), Saved("editor_font_size"));

@@ -588,7 +588,8 @@ namespace MyTextControlWithCodeComletion
             TidyTags();
 
             // Down with the popup open saves the caret and moves focus into the word list, since
-            // ed loses its caret while the list is focused. Any other key closes the popup first.
+            // ed loses its caret while the list is focused. Any other key, apart from Ctrl and
+            // Ctrl+Space, closes the popup first.
             if (e.KeyCode == Keys.Down && panel_listWords.Visible == true)
             {
                 currentCursorPosition = ed.SelectionStart;
@@ -597,7 +598,7 @@ namespace MyTextControlWithCodeComletion
                 panel_listWords.BackColor = Color.LightSkyBlue;
                 return;
             }
-            else
+            else if (e.KeyCode != Keys.ControlKey && !(e.KeyCode == Keys.Space && ctrlPressed == true))
                 panel_listWords.Visible = false;
 
             if (e.KeyCode == Keys.F1)
@@ -757,13 +758,13 @@ namespace MyTextControlWithCodeComletion
 
             // The size change is made on ed_color. CorrectColors then copies ed_color's RTF, which
             // carries that font, into ed.
-            if (e.KeyCode == Keys.Add)
+            if (e.KeyCode == Keys.Add && ctrlPressed == true)
             {
                 IncreaseFontSize();
                 CorrectColors();
             }
 
-            if (e.KeyCode == Keys.Subtract)
+            if (e.KeyCode == Keys.Subtract && ctrlPressed == true)
             {
                 DescreaseFontSize();
                 CorrectColors();
@@ -1346,7 +1347,8 @@ namespace MyTextControlWithCodeComletion
                         // Returns the caret to where it was when Down moved focus into the list,
                         // so the word replaces the fragment before that position.
                         ed.SelectionStart = currentCursorPosition;
-                        PasteWord(listWords.SelectedItem.ToString());
+                        if (listWords.SelectedItem != null)
+                            PasteWord(listWords.SelectedItem.ToString());
                     }
                     break;
                 case Keys.Escape:
