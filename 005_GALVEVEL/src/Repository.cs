@@ -445,6 +445,11 @@ namespace GALVEVEL
                         {
                             bDoGlobalReindex = true;
                         }
+                        else
+                        {
+                            prf.Close();
+                            return;
+                        }
 
                     }
                     else  //--------------НЕ НАЙДЕНО
@@ -459,8 +464,8 @@ namespace GALVEVEL
                     bDoLocalReindex = true;
                 }
 
-                // The delete runs whatever the answer above was; the answer only decides whether
-                // the whole index is rebuilt afterwards.
+                // The delete runs only for a new project or after the replace was confirmed above;
+                // a confirmed replace rebuilds the whole index afterwards.
                 cmd.CommandText = "delete from sections where project_id=@project_id";
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();

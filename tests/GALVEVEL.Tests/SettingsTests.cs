@@ -200,7 +200,7 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
-		public void SavingAgainWithoutRebuildingLeavesTheIndexBehindUntilItIsRebuilt()
+		public void AnsweringNoToReplacingKeepsTheProjectsRowsAndTheirIndex()
 		{
 			string memory = MakeProject("memory", Manual, ManualRu);
 			main.OpenMT(memory);
@@ -212,7 +212,7 @@ namespace GALVEVEL.Tests
 			main.OpenMT(MakeProject("new", new[] { Query }));
 
 			Assert.Equal(new[] { LocalizationEngine.LE.str("sure_replace_in_rep") }, texts);
-			Assert.DoesNotContain(Found, Search(0));
+			Assert.Contains(Found, Search(0));
 			Press(main, "toolStripMenuItem_ReindexRepository");
 			Assert.Contains(Found, Search(0));
 		}
