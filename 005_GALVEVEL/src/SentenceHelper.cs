@@ -228,6 +228,7 @@ namespace GALVEVEL {
 			}
 			line = new_sentence;
 			_showSentence(line);
+			__inprogress = false;
 		}
 		public void PreAnalizeCurrentSentence(string sentence) 
 		{
