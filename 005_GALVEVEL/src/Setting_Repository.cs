@@ -60,7 +60,7 @@ namespace GALVEVEL
                     TreeNode tn = new TreeNode(ds.ThemeTable.Rows[i]["Code"].ToString() + " - " + ds.ThemeTable.Rows[i]["Description"].ToString());
 
                     ThemeItem item = new ThemeItem() { ID = int.Parse(ds.ThemeTable.Rows[i]["ID"].ToString()),
-                                                    MID = int.Parse(ds.ThemeTable.Rows[i]["MID"].ToString()),
+                                                    MID = 0,
                                                     Code = ds.ThemeTable.Rows[i]["Code"].ToString(),
                                                     Description = ds.ThemeTable.Rows[i]["Description"].ToString() };
 
