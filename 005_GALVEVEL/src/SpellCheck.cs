@@ -242,6 +242,7 @@ namespace GALVEVEL
 
             string selectedWord;
             bool isCheckEnd = false;
+            int _shift = 0;
             // Stops at the first unknown word that hasn't been skipped, leaving it highlighted for
             // the user. With ORFO, each word is settled in its dialog and the loop moves on.
             // Returns true only when no word is left waiting.
@@ -252,7 +253,7 @@ namespace GALVEVEL
                 if (isCheckEnd)
                     break;
 
-                int _start = Words[key];
+                int _start = Words[key] + _shift;
 
                 ed.SelectionStart = _start;
                 ed.SelectionLength = key.Length;
@@ -294,6 +295,7 @@ namespace GALVEVEL
                                 ed.SelectionStart = this.iSelectionStart;
                                 ed.SelectionLength = this.iSelectionLength;
                                 ed.SelectedText = check.LastSuggestion;
+                                _shift += check.LastSuggestion.Length - this.iSelectionLength;
                                 isCheckEnd = false;
                             }
                         }
@@ -361,6 +363,8 @@ namespace GALVEVEL
 
             if (CheckCurrentSentence())
             {
+                SaveSection(iCurrentSentence);
+
                 iCurrentSentence++;
                 DoCheck();
             }
@@ -446,11 +450,14 @@ namespace GALVEVEL
         {
             SilentSpellCheckResult_HasUnknownWords = false;
             bCheckFinished = false;
+            bool startEnabled = button_Start.Enabled;
+            button_Start.Enabled = false;
             backgroundWorker1.RunWorkerAsync(sentence);
             while (!bCheckFinished)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
+            button_Start.Enabled = startEnabled;
             return SilentSpellCheckResult_HasUnknownWords;
         }
 

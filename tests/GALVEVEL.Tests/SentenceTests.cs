@@ -351,6 +351,23 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void AddingTheLastUnknownWordKeepsTheReplacementMadeBefore()
+		{
+			OpenWord(new[] { "The flie is zorbix." });
+			Answering(() => Press(main, "toolStripMenuItem_Orfography"), f =>
+			{
+				((RadioButton)Find(f, "radioButton_En")).Checked = true;
+				((RadioButton)Find(f, "radioButton_AllSections")).Checked = true;
+				Press(f, "button_Start");
+				Find(f, "textBox_Replace").Text = "file";
+				Press(f, "button_Replace");
+				Press(f, "button_Add");
+				f.Close();
+			});
+			Assert.Equal("The file is zorbix.", Text(0, 0));
+		}
+
+		[Fact]
 		public void DraftsFromTheRepositoryAndFromAnAttachedProject()
 		{
 			// a repository of some size: scores grow with the number of documents
