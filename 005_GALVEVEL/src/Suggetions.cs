@@ -307,6 +307,7 @@ namespace GALVEVEL
                 MessageBox.Show(LocalizationEngine.LE.str("section_empty"), LocalizationEngine.LE.str("mess"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
+            stopFinding = false;
             this.bAnalizing = true;
             this.toolStripButton_AnalizeSection.Enabled = false;
             this.toolStripButton_AnalizeSectionSemantic.Enabled = false;
@@ -403,7 +404,7 @@ namespace GALVEVEL
                     object val = node.GetValue(0);
                     if (val == null)
                     {
-                        return;
+                        continue;
                     }
 
                     string valString = val.ToString().Trim();
@@ -624,7 +625,7 @@ namespace GALVEVEL
                 
 
                 // The status value is compared as trimmed text, so " 2 " matches "2".
-                object val = node.GetValue(9);
+                object val = node.GetValue(9) ?? "";
 
                 string valString = val.ToString().Trim() == "" ? "0" : val.ToString().Trim();
                 if (valString == findWhat)
