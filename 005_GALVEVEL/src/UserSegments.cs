@@ -305,7 +305,10 @@ namespace GALVEVEL
                 {
                     da.Update(ds, "segments");
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 
             initialized = true;
@@ -393,28 +396,31 @@ namespace GALVEVEL
                         // the plural cannot occur either and the loop stops.
                         if (pos == -1) break; // not found at all
 
-                        if (pos == 0) // string starts with the segment
+                        for (; pos != -1 && !foundFlag; pos = txt.IndexOf(segmentName, pos + 1), afterseg = pos + segmentName.Length)
                         {
-                            if (afterseg >= txt.Length) // the segment is a txt
+                            if (pos == 0) // string starts with the segment
                             {
-                                foundFlag = true;
-                            }
-                            else if (splitters.Contains(txt[afterseg].ToString()))
-                            {
-                                foundFlag = true;
-                            }
-                        }
-                        else // string contains segment inside
-                        {
-                            if (splitters.Contains(txt[pos - 1].ToString())) // splitter paresent before the segment
-                            {
-                                if (afterseg >= txt.Length) // the segment is a string
+                                if (afterseg >= txt.Length) // the segment is a txt
                                 {
                                     foundFlag = true;
                                 }
-                                else if (splitters.Contains(txt[afterseg].ToString())) // splitter present after the segment
+                                else if (splitters.Contains(txt[afterseg].ToString()))
                                 {
                                     foundFlag = true;
+                                }
+                            }
+                            else // string contains segment inside
+                            {
+                                if (splitters.Contains(txt[pos - 1].ToString())) // splitter paresent before the segment
+                                {
+                                    if (afterseg >= txt.Length) // the segment is a string
+                                    {
+                                        foundFlag = true;
+                                    }
+                                    else if (splitters.Contains(txt[afterseg].ToString())) // splitter present after the segment
+                                    {
+                                        foundFlag = true;
+                                    }
                                 }
                             }
                         }
@@ -447,7 +453,7 @@ namespace GALVEVEL
             {
                 // Turning pasting off empties the found grid but keeps lastString, so switching
                 // back can search it again.
-                foundSegments = ds.Tables["segments"].Clone();
+                if (ds.Tables["segments"] != null) foundSegments = ds.Tables["segments"].Clone();
                 dataGridView_FoundUserSegments.DataSource = foundSegments;
                 return;
             }
