@@ -80,7 +80,10 @@ namespace JalmeRa.BaseAddin
                 {
                     Stream s = asm.GetManifestResourceStream(sTmp);
                     if (s == null) break;
-                    bmp = new Bitmap(s);
+                    MemoryStream ms = new MemoryStream();
+                    CopyStream(s, ms);
+                    ms.Position = 0;
+                    bmp = new Bitmap(ms);
                     s.Close();
                     break;
                 }
