@@ -198,11 +198,11 @@ namespace LocalizationEngine
                 {
                     try
                     {
-                        Xml xxx = new Xml();
+                        Xml lngXml = new Xml();
                         // The load result is not checked. A file that fails to load simply yields
                         // no "language" child and is skipped.
-                        xxx.LoadXmlFile(lngfile);
-                        Xml xm = xxx.FindChild("language");
+                        lngXml.LoadXmlFile(lngfile);
+                        Xml xm = lngXml.FindChild("language");
                         if (xm != null)
                         {
                             // Add throws on a duplicate key. Paths from one directory listing are

@@ -421,14 +421,14 @@ namespace GALVEVEL
                         // SearchForTag, so a skipped node still uses up a number on both sides.
                         iNodesCnt++;
                         t = true;
-                        string ttt = "";
+                        string subPath = "";
                         if (tags.Length > 1)
                             for (int ii = 1; ii < ((string[])FileTags[i]).Length; ii++)
                             {
                                 if (ii == 1)
-                                    ttt = tags[ii];
+                                    subPath = tags[ii];
                                 else
-                                    ttt = ttt + "/" + tags[ii];
+                                    subPath = subPath + "/" + tags[ii];
                             }
                         // A single-element path on a node that has children is not treated as a
                         // paragraph. Clearing t makes the walk descend into it.
@@ -436,7 +436,7 @@ namespace GALVEVEL
                             t = false;
                         else
                         {
-                            ProcessExportParagraph_ver1(ref xmlNode, "[" + bookmarkPrefix + "][" + iNodesCnt.ToString() + "]", ttt, FileTags);
+                            ProcessExportParagraph_ver1(ref xmlNode, "[" + bookmarkPrefix + "][" + iNodesCnt.ToString() + "]", subPath, FileTags);
                             ShowMessage(String.Format(LocalizationEngine.LE.str("exported_pars"), iNodesCnt.ToString()));
                             UpdateProgress();
 
@@ -464,7 +464,7 @@ namespace GALVEVEL
         private void ProcessExportParagraph_ver1(ref Chilkat.Xml wp, string paragraph, string in_par_tags, System.Collections.Hashtable FileTags)
         {
             string[] in_par_tags_arr = in_par_tags.Split(new char[] { '/' });
-            string ttt = "";
+            string subPath = "";
 
 
             if (in_par_tags_arr.Length > 1)
@@ -472,14 +472,14 @@ namespace GALVEVEL
                 for (int i = 1; i < in_par_tags_arr.Length; i++)
                 {
                     if (i == 1)
-                        ttt = in_par_tags_arr[i];
+                        subPath = in_par_tags_arr[i];
                     else
-                        ttt = ttt + "/" + in_par_tags_arr[i];
+                        subPath = subPath + "/" + in_par_tags_arr[i];
                 }
             }
             else
             {
-                ttt = in_par_tags;
+                subPath = in_par_tags;
             }
             //***** GET PARAGRAPH TRANSLATION *********************************************
             DataTable dt = CommonPlugin.myMTForm.GetParagraphTranslation(paragraph);
@@ -1192,10 +1192,10 @@ namespace GALVEVEL
             xmlNode = new Chilkat.Xml();
             xmlNode.LoadXml(RootNode.GetXml());
             xmlNode = xmlNode.FirstChild();
-            bool tF = false;
+            bool tagFound = false;
             while (xmlNode != null)
             {
-                tF = false;
+                tagFound = false;
                 for (int i = 0; i < FileTags.Keys.Count; i++)
                 {
                     string[] tags = (string[])FileTags[i];
@@ -1203,21 +1203,21 @@ namespace GALVEVEL
                     if (xmlNode.Tag == tags[0])
                     {
                         iNodesCnt++;
-                        tF = true;
-                        string ttt = "";
+                        tagFound = true;
+                        string subPath = "";
                         if (tags.Length > 1)
                             for (int ii = 1; ii < ((string[])FileTags[i]).Length; ii++)
                             {
                                 if (ii == 1)
-                                    ttt = tags[ii];
+                                    subPath = tags[ii];
                                 else
-                                    ttt = ttt + "/" + tags[ii];
+                                    subPath = subPath + "/" + tags[ii];
                             }
                         // paragraphsXML gets the node's XML only when its text is non-empty. This
                         // keeps documentData, documentDataBookmarks and paragraphsXML at matching
                         // indexes.
-                        string xxx = xmlNode.GetXml();
-                        string pp = "[" + bookmarkPrefix + "][" + iNodesCnt + "]";
+                        string nodeXml = xmlNode.GetXml();
+                        string bookmark = "[" + bookmarkPrefix + "][" + iNodesCnt + "]";
                         string x = "";
                         if (tags.Length == 1 && xmlNode.NumChildren == 0)
                         {
@@ -1225,12 +1225,12 @@ namespace GALVEVEL
                         }
                         else if (tags.Length == 1 && xmlNode.NumChildren > 0)
                         {
-                            tF = false;
+                            tagFound = false;
                             continue;
                         }
                         else
                         {
-                            x = ProcessParagraph(xmlNode, ttt, FileTags);
+                            x = ProcessParagraph(xmlNode, subPath, FileTags);
                         }
 
                         if (x != "")
@@ -1238,8 +1238,8 @@ namespace GALVEVEL
                             // Double spaces are collapsed before storing.
                             x = CommonPlugin.ReplaceEx(x, "  ", " "); 
                             documentData.Add(x.Trim());
-                            documentDataBookmarks.Add(pp);
-                            paragraphsXML.Add(xxx);
+                            documentDataBookmarks.Add(bookmark);
+                            paragraphsXML.Add(nodeXml);
                         }
 
                         ShowMessage(String.Format(LocalizationEngine.LE.str("imported_pars"), iNodesCnt.ToString()));
@@ -1248,7 +1248,7 @@ namespace GALVEVEL
                         if (isNesting) break;
                     }
                 }
-                if (!tF)
+                if (!tagFound)
                     SearchForTag(xmlNode, FileTags);
 
                 xmlNode = xmlNode.NextSibling();
@@ -1279,21 +1279,21 @@ namespace GALVEVEL
         {
             string[] par_arr = par_tags.Split(new char[] { '/' });
             
-            string ttt = "";
+            string subPath = "";
             string pd = "";
             if (par_arr.Length > 1)
             {
                 for (int i = 1; i < par_arr.Length; i++)
                 {
                     if (i == 1)
-                        ttt = par_arr[i];
+                        subPath = par_arr[i];
                     else
-                        ttt = ttt + "/" + par_arr[i];
+                        subPath = subPath + "/" + par_arr[i];
                 }
             }
             else
             {
-                ttt = par_tags;
+                subPath = par_tags;
             }
 
             Chilkat.Xml n = wp.FirstChild();
@@ -1303,7 +1303,7 @@ namespace GALVEVEL
                 {
                     if (par_arr.Length > 1)
                     {
-                        pd = pd + GetParagraphContent(n, ttt, FileTags);
+                        pd = pd + GetParagraphContent(n, subPath, FileTags);
                         n = n.NextSibling();
                         continue;
                     }
