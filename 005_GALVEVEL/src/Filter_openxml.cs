@@ -313,7 +313,7 @@ namespace GALVEVEL
 
         private void SearchForTag_Export(Chilkat.Xml RootNode, Hashtable FileTags)
         {
-            Chilkat.Xml currentNode = (Chilkat.Xml)RootNode.FirstChild();
+            Chilkat.Xml currentNode = RootNode.FirstChild();
             bool isTagStored;
             for (; currentNode != null; currentNode = currentNode.NextSibling())
             {
@@ -426,7 +426,7 @@ namespace GALVEVEL
             List<Chilkat.Xml> tagsOrder = new List<Chilkat.Xml>();
             List<Chilkat.Xml> tagsOrder1 = new List<Chilkat.Xml>();
 
-            Chilkat.Xml currentNode = (Chilkat.Xml)wp.FirstChild();
+            Chilkat.Xml currentNode = wp.FirstChild();
             System.Console.WriteLine(paragraph_value + " - " + wp.GetXml());
             //indexing tags contain text to search segments inside then tags
             int firstTagIndex = 0;
@@ -459,7 +459,7 @@ namespace GALVEVEL
             paragraphWithAllTags.Tag = "w:p";
             List<int> usedTags = new List<int>();
 
-            Chilkat.Xml currentNode_ParaWithAllTags = (Chilkat.Xml)wp.FirstChild();
+            Chilkat.Xml currentNode_ParaWithAllTags = wp.FirstChild();
 
             int ix = 0;
             bool needLastSpan = false;
@@ -471,11 +471,11 @@ namespace GALVEVEL
                     addSpan.LoadXml("<w:r><w:t></w:t></w:r>");
                     paragraphWithAllTags.AddChildTree(addSpan);
 
-                    if (!needLastSpan) currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling();
+                    if (!needLastSpan) currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling();
                     if (currentNode_ParaWithAllTags == null) needLastSpan = true;
                     if (needLastSpan && ix < messageSegment.Count - 1)
                     {
-                        currentNode_ParaWithAllTags = (Chilkat.Xml)new Chilkat.Xml();
+                        currentNode_ParaWithAllTags = new Chilkat.Xml();
                         currentNode_ParaWithAllTags.LoadXml(tagsOrder[tag_indx[ix]].GetXml());
                     }
 
@@ -485,11 +485,11 @@ namespace GALVEVEL
 
                 if (!isTagWithText_AllTags(currentNode_ParaWithAllTags, tags, FileTags))
                 {
-                    Chilkat.Xml clone = (Chilkat.Xml)new Chilkat.Xml();
+                    Chilkat.Xml clone = new Chilkat.Xml();
                     clone.LoadXml(currentNode_ParaWithAllTags.GetXml());
                     SearchForTag_Export(clone, FileTags);
                     paragraphWithAllTags.AddChildTree(clone);
-                    currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling();
+                    currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling();
                     continue;
                 }
 
@@ -497,21 +497,21 @@ namespace GALVEVEL
                     !currentNode_ParaWithAllTags.HasChildWithTag(tags[1]))
                 {
                     if (ix < messageSegment.Count && messageSegment[ix].Trim() == "") ix++;
-                    Chilkat.Xml clone = (Chilkat.Xml)new Chilkat.Xml();
+                    Chilkat.Xml clone = new Chilkat.Xml();
                     clone.LoadXml(currentNode_ParaWithAllTags.GetXml());
                     SearchForTag_Export(clone, FileTags);
                     paragraphWithAllTags.AddChildTree(clone);
-                    currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling();
+                    currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling();
                     continue;
                 }
 
                 if (ix >= messageSegment.Count)
                 {
                     EmptyTagData(ref currentNode_ParaWithAllTags, tags, FileTags);
-                    Chilkat.Xml clone = (Chilkat.Xml)new Chilkat.Xml();
+                    Chilkat.Xml clone = new Chilkat.Xml();
                     clone.LoadXml(currentNode_ParaWithAllTags.GetXml());
                     paragraphWithAllTags.AddChildTree(clone);
-                    currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling();
+                    currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling();
                     continue;
                 }
 
@@ -543,11 +543,11 @@ namespace GALVEVEL
 
                 if (!usedTags.Contains(tag_i)) usedTags.Add(tag_i);
 
-                if (!needLastSpan) currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling();
+                if (!needLastSpan) currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling();
                 if (currentNode_ParaWithAllTags == null) needLastSpan = true;
                 if (needLastSpan && ix < messageSegment.Count - 1)
                 {
-                    currentNode_ParaWithAllTags = (Chilkat.Xml)new Chilkat.Xml();
+                    currentNode_ParaWithAllTags = new Chilkat.Xml();
                     currentNode_ParaWithAllTags.LoadXml(tagsOrder[tag_indx[ix]].GetXml());
                 }
 
@@ -555,8 +555,8 @@ namespace GALVEVEL
             }
 
             wp.RemoveAllChildren();
-            currentNode_ParaWithAllTags = (Chilkat.Xml)paragraphWithAllTags.FirstChild();
-            for (; currentNode_ParaWithAllTags != null; currentNode_ParaWithAllTags = (Chilkat.Xml)currentNode_ParaWithAllTags.NextSibling())
+            currentNode_ParaWithAllTags = paragraphWithAllTags.FirstChild();
+            for (; currentNode_ParaWithAllTags != null; currentNode_ParaWithAllTags = currentNode_ParaWithAllTags.NextSibling())
             {
                 Chilkat.Xml newNode = new Chilkat.Xml();
                 newNode.LoadXml(currentNode_ParaWithAllTags.GetXml());
@@ -574,7 +574,7 @@ namespace GALVEVEL
                     return;
                 }
 
-                Chilkat.Xml child = (Chilkat.Xml)tag.GetChildWithTag(in_par_tags[1]);
+                Chilkat.Xml child = tag.GetChildWithTag(in_par_tags[1]);
                 if (child != null)
                 {
                     if (in_par_tags.Length <= 2)
@@ -588,7 +588,7 @@ namespace GALVEVEL
                         if (!child.HasChildWithTag(in_par_tags[i1]))
                             break;
 
-                        child = (Chilkat.Xml)child.GetChildWithTag(in_par_tags[i1]);
+                        child = child.GetChildWithTag(in_par_tags[i1]);
                         if (i1 == in_par_tags.Length - 1)
                         {
                             child.Content = val;
@@ -610,7 +610,7 @@ namespace GALVEVEL
                     {
                         if (!cnd.HasChildWithTag(filTags[j2]))
                             break;
-                        cnd = (Chilkat.Xml)cnd.GetChildWithTag(filTags[j2]);
+                        cnd = cnd.GetChildWithTag(filTags[j2]);
                         if (j2 == filTags.Length - 1)
                         {
                             cnd.Content = val;
@@ -643,7 +643,7 @@ namespace GALVEVEL
                         {
                             if (cnd.HasChildWithTag(((String[])FileTags[i2])[j2]))
                             {
-                                cnd = (Chilkat.Xml)cnd.GetChildWithTag(((String[])FileTags[i2])[j2]);
+                                cnd = cnd.GetChildWithTag(((String[])FileTags[i2])[j2]);
                                 isExists = true;
                             }
                             else
@@ -673,7 +673,7 @@ namespace GALVEVEL
                     {
                         if (cnd.HasChildWithTag(in_par_tags[j3]))
                         {
-                            cnd = (Chilkat.Xml)cnd.GetChildWithTag(in_par_tags[j3]);
+                            cnd = cnd.GetChildWithTag(in_par_tags[j3]);
                             isExists = true;
                         }
                         else
@@ -696,7 +696,7 @@ namespace GALVEVEL
                     {
                         if (cnd.HasChildWithTag(((String[])FileTags[i4])[j4]))
                         {
-                            cnd = (Chilkat.Xml)cnd.GetChildWithTag(((String[])FileTags[i4])[j4]);
+                            cnd = cnd.GetChildWithTag(((String[])FileTags[i4])[j4]);
                             isExists = true;
                         }
                         else
@@ -722,7 +722,7 @@ namespace GALVEVEL
                     {
                         if (cnd.HasChildWithTag(in_par_tags[j]))
                         {
-                            cnd = (Chilkat.Xml)cnd.GetChildWithTag(in_par_tags[j]);
+                            cnd = cnd.GetChildWithTag(in_par_tags[j]);
                         }
                         else
                         {
@@ -934,7 +934,7 @@ namespace GALVEVEL
         {
             Chilkat.Xml currentNodeSafe = new Chilkat.Xml();
             currentNodeSafe.LoadXml(RootNode.GetXml());
-            Chilkat.Xml currentNode = (Chilkat.Xml)currentNodeSafe.FirstChild();
+            Chilkat.Xml currentNode = currentNodeSafe.FirstChild();
             bool isTagStored;
             for (; currentNode != null; currentNode = currentNode.NextSibling())
             {
@@ -1015,7 +1015,7 @@ namespace GALVEVEL
                 tags_without_root = par_tags;
             }
 
-            Chilkat.Xml currentNode = (Chilkat.Xml)wp.FirstChild();
+            Chilkat.Xml currentNode = wp.FirstChild();
 
             while (currentNode != null)
             {
@@ -1038,7 +1038,7 @@ namespace GALVEVEL
                         }
 
                         retVal += GetParagraphContent(currentNode, tags_without_root, FileTags);
-                        currentNode = (Chilkat.Xml)currentNode.NextSibling();
+                        currentNode = currentNode.NextSibling();
                         continue;
                     }
 
@@ -1098,7 +1098,7 @@ namespace GALVEVEL
                         retVal += tmp_value;
                     }
                 }
-                currentNode = (Chilkat.Xml)currentNode.NextSibling();
+                currentNode = currentNode.NextSibling();
             }
 
             return retVal;

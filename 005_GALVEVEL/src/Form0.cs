@@ -487,7 +487,7 @@ namespace GALVEVEL
 				if (newRun.Tag != "w:r" && newRun.Tag != "w:hyperlink" && newRun.Tag != "w:hlink" && newRun.Tag != "w:fldSimple" 
 					&& newRun.Tag != "w:smartTag")
 				{
-					Chilkat.Xml tmpNewRun = new Chilkat.Xml();;
+					Chilkat.Xml tmpNewRun = new Chilkat.Xml();
 					// LoadXml(GetXml()) makes a detached copy, so the old children can be removed
 					// from wp afterwards.
 					tmpNewRun.LoadXml(newRun.GetXml());
@@ -505,7 +505,7 @@ namespace GALVEVEL
 							segmentTagsCount++;
 						}
 					}
-					Chilkat.Xml tmpNewRun = new Chilkat.Xml();;
+					Chilkat.Xml tmpNewRun = new Chilkat.Xml();
 					tmpNewRun.LoadXml(newRun.GetXml());
 					newRunNode.AddChildTree(tmpNewRun);
 					newRun = newRun.NextSibling();
@@ -534,7 +534,7 @@ namespace GALVEVEL
 							newRun.FindChild("w:smartTag").FindChild("w:r").FindChild("w:t").Content = "";
 						}
 					}
-					Chilkat.Xml tmpNewRun = new Chilkat.Xml();;
+					Chilkat.Xml tmpNewRun = new Chilkat.Xml();
 					tmpNewRun.LoadXml(newRun.GetXml());
 					newRunNode.AddChildTree(tmpNewRun);
 					newRun = newRun.NextSibling();
@@ -556,7 +556,7 @@ namespace GALVEVEL
 						}
 					}
 
-					Chilkat.Xml tmpNewRun = new Chilkat.Xml();;
+					Chilkat.Xml tmpNewRun = new Chilkat.Xml();
 					tmpNewRun.LoadXml(runNodes[foundTagIndex].GetXml());
 					
 					if(((tmpNewRun.Tag != "w:r" || tmpNewRun.HasChildWithTag("w:t"))

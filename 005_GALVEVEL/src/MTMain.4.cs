@@ -76,7 +76,7 @@ namespace GALVEVEL
                             s = obj.ToString().Trim();
                             if (s != "")
                             {
-                                e.Graphics.DrawImageUnscaled(imageList1.Images[1], e.Bounds.X / 1, e.Bounds.Y + e.Bounds.Height / 2 - imageList1.Images[1].Height / 2);
+                                e.Graphics.DrawImageUnscaled(imageList1.Images[1], e.Bounds.X, e.Bounds.Y + e.Bounds.Height / 2 - imageList1.Images[1].Height / 2);
                             }
                         }
                         // Default painting is suppressed, so the focus frame has to be drawn here.
