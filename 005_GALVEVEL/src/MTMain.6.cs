@@ -30,10 +30,10 @@ namespace GALVEVEL
 
                     case Keys.F11:
 
-                        // Esc (char 27) ends in-place editing before the command runs; F12, F5, F6
+                        // Esc ends in-place editing before the command runs; F12, F5, F6
                         // and F7 do the same.
                         if(sectionsList.ActiveEditor != null)
-                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
 
                         ExecuteCommand("copy_segments");
                         break;
@@ -41,7 +41,7 @@ namespace GALVEVEL
                     case Keys.F12:
 
                         if (sectionsList.ActiveEditor != null)
-                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
 
                         ExecuteCommand("copy_segments_tags");
                         break;
@@ -49,7 +49,7 @@ namespace GALVEVEL
                     case Keys.F5:
 
                         if (sectionsList.ActiveEditor != null)
-                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
                         
                         CopySectionEN2Rus();
                         break;
@@ -57,7 +57,7 @@ namespace GALVEVEL
                     case Keys.F6:
 
                         if (sectionsList.ActiveEditor != null)
-                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
 
                         CopyTagsEN2Rus();
                         break;
@@ -67,7 +67,7 @@ namespace GALVEVEL
 
 
                         if (sectionsList.ActiveEditor != null)
-                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                            sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
                         
                         CopyTextWithTagsEN2Rus();
                         break;

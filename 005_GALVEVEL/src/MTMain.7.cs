@@ -114,7 +114,7 @@ namespace GALVEVEL
             {
                 // Character 27 is Escape. It ends in-place editing of the cell before the copy
                 // writes to the row.
-                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
             }
             CopySectionEN2Rus();
         }
@@ -124,7 +124,7 @@ namespace GALVEVEL
         {
             if (sectionsList.ActiveEditor != null)
             {
-                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
             }
             CopyTagsEN2Rus();
         }
@@ -133,7 +133,7 @@ namespace GALVEVEL
         {
             if (sectionsList.ActiveEditor != null)
             {
-                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)27));
+                sectionsList.ActiveEditor.SendKey(new KeyPressEventArgs((char)Keys.Escape));
             }
             CopyTextWithTagsEN2Rus();
         }
