@@ -2,7 +2,7 @@ namespace GALVEVEL
 {
     partial class MTMain
     {
-        // sectionsList is declared in MTMain.2.cs and Dispose(bool) is in MTMain.7.cs.
+        // sectionsList is declared in MTMain.LoadAndToolbar.cs and Dispose(bool) is in MTMain.CommandsAndIndex.cs.
         private System.ComponentModel.IContainer components = null;
 
         #region Windows Form Designer generated code
