@@ -620,6 +620,17 @@ namespace GALVEVEL
         }
 
         /// <summary>
+        /// Copies the file into the folder (a path ending in "\"), over an earlier copy of that
+        /// name. A file that already is that copy stays as it is: File.Copy onto itself throws.
+        /// </summary>
+        public static void CopyIntoFolder(string fileName, string folder)
+        {
+            string copy = folder + Path.GetFileName(fileName);
+            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(copy), StringComparison.OrdinalIgnoreCase))
+                File.Copy(fileName, copy, true);
+        }
+
+        /// <summary>
         /// Case-insensitive replace of every occurrence. Text between matches is copied from the
         /// original, so only the matched parts change. Matching compares upper-cased copies, but
         /// the characters written come from the original and from the replacement.

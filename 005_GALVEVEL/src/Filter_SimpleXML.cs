@@ -95,8 +95,7 @@ namespace GALVEVEL
             }
             // Any earlier copy in the project folder is overwritten. From here on the filter works
             // on the copy, e.g. projectFile "C:\p\a.xml.mtprj".
-            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            CommonPlugin.CopyIntoFolder(fileName, projectPath);
             fileName = projectPath + Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
 

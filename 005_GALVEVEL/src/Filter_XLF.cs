@@ -89,8 +89,7 @@ namespace GALVEVEL
 
             // The copy overwrites any earlier copy in the project folder. From here on, fileName
             // points at the copy, so the descriptor paths refer to the project's own file.
-            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            CommonPlugin.CopyIntoFolder(fileName, projectPath);
 
             fileName = projectPath + Path.GetFileName(fileName);
 

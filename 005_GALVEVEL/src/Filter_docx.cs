@@ -136,8 +136,7 @@ namespace GALVEVEL
             }
             // The copy overwrites any earlier copy in the project folder. From here on, fileName
             // refers to the copy.
-            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-                System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName), true);
+            CommonPlugin.CopyIntoFolder(fileName, projectPath);
             fileName = projectPath + System.IO.Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";
             // Only DOCX/DOCM are unpacked. A Word XML file is read directly from the copy.

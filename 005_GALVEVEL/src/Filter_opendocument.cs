@@ -146,8 +146,7 @@ namespace GALVEVEL
             // The source is copied into the project folder, overwriting any earlier copy, and
             // fileName then points at that copy. For example, "C:\docs\a.odt" with project "C:\p\"
             // gives "C:\p\a.odt" and "C:\p\a.odt.mtprj".
-            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-                File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+            CommonPlugin.CopyIntoFolder(fileName, projectPath);
 
             fileName = projectPath + Path.GetFileName(fileName);
             projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";

@@ -110,8 +110,7 @@ namespace GALVEVEL
             if (!Directory.Exists(this.workingPath))
                 Directory.CreateDirectory(this.workingPath);
 
-            if (!string.Equals(Path.GetFullPath(this.fileName), Path.GetFullPath(this.projectPath + Path.GetFileName(this.fileName)), StringComparison.OrdinalIgnoreCase))
-                File.Copy(this.fileName, this.projectPath + Path.GetFileName(this.fileName), true);
+            CommonPlugin.CopyIntoFolder(this.fileName, this.projectPath);
             this.fileName = this.projectPath + Path.GetFileName(this.fileName);
 
             this.projectFile = this.projectPath + Path.GetFileName(this.fileName) + ".mtprj";

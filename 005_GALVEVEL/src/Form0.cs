@@ -209,8 +209,7 @@ namespace GALVEVEL
 
 			// Copies the document into the project directory, overwriting an earlier copy of that
 			// name. From here on fileName points to the copy.
-			if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-				File.Copy(fileName, projectPath + Path.GetFileName(fileName), true);
+			CommonPlugin.CopyIntoFolder(fileName, projectPath);
 			fileName = projectPath + Path.GetFileName(fileName);
 
 			projectFile = projectPath + Path.GetFileName(fileName) + ".mtprj";

@@ -187,8 +187,7 @@ namespace GALVEVEL
 
             // Importing the same file name into one project folder a second time overwrites the
             // earlier copy.
-            if (!string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(projectPath + Path.GetFileName(fileName)), StringComparison.OrdinalIgnoreCase))
-                System.IO.File.Copy(fileName, projectPath + System.IO.Path.GetFileName(fileName), true);
+            CommonPlugin.CopyIntoFolder(fileName, projectPath);
             // The copy must finish before this reassignment, because the project file and the
             // ".mt" path are then built from the copied name. Example: projectPath "C:\proj\" and
             // fileName "D:\in\a.tmx" give the copy "C:\proj\a.tmx" and the project file
