@@ -26,9 +26,10 @@ namespace GALVEVEL.Tests
 
 		/// <summary>
 		/// File > New project: imports the file (as Simple XML when its name starts with "s") into
-		/// the project "name"; returns the project's document path.
+		/// the project "name", then hands the dialog to "started" if given; returns the project's
+		/// document path.
 		/// </summary>
-		private string NewProject(string file, string name = "proj")
+		private string NewProject(string file, string name = "proj", Action<Form> started = null)
 		{
 			Click("toolStripMenuItem_NewProject", DialogResult.OK, f =>
 			{
@@ -39,6 +40,7 @@ namespace GALVEVEL.Tests
 				// What choosing the file through the dialog's last filter does.
 				if (Path.GetFileName(file).StartsWith("s")) f.GetType().GetField("filter_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, Field<object>(f, "filter_index_simpleXML"));
 				Field<Button>(f, "cmdStartImport").PerformClick();
+				if (started != null) started(f);
 			});
 			return Path.Combine(dir, name) + "\\" + Path.GetFileName(file);
 		}
@@ -146,15 +148,7 @@ namespace GALVEVEL.Tests
 		{
 			File.WriteAllText(Path.Combine(dir, "a.txt"), "Hello.");
 			bool usable = false;
-			Click("toolStripMenuItem_NewProject", DialogResult.OK, f =>
-			{
-				if (!(f is MTProject)) return;
-				Field<TextBox>(f, "txtProjectsFolder").Text = dir;
-				Field<TextBox>(f, "txtProjectName").Text = "proj";
-				Field<TextBox>(f, "txtFileToImport").Text = Path.Combine(dir, "a.txt");
-				Field<Button>(f, "cmdStartImport").PerformClick();
-				usable = Field<Button>(f, "cmdExit").Enabled && Field<Button>(f, "cmdStartImport").Enabled;
-			});
+			NewProject(Path.Combine(dir, "a.txt"), "proj", f => usable = Field<Button>(f, "cmdExit").Enabled && Field<Button>(f, "cmdStartImport").Enabled);
 			Assert.True(usable);
 		}
 
