@@ -396,7 +396,8 @@ namespace GALVEVEL
                         // the plural cannot occur either and the loop stops.
                         if (pos == -1) break; // not found at all
 
-                        for (; pos != -1 && !foundFlag; pos = txt.IndexOf(segmentName, pos + 1), afterseg = pos + segmentName.Length)
+                        // An empty name is looked at only at 0: IndexOf("") finds every position.
+                        for (; pos != -1 && !foundFlag; pos = segmentName == "" ? -1 : txt.IndexOf(segmentName, pos + 1), afterseg = pos + segmentName.Length)
                         {
                             if (pos == 0) // string starts with the segment
                             {

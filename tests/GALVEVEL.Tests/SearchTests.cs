@@ -196,6 +196,17 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void AnEmptyEntryBesideARealOneIsNeitherListedNorAnError()
+		{
+			MTMain mt = Open("A dog.", "The red cat sleeps");
+			Add("toolStripButton_AddSegment", "", "");
+			Add("toolStripButton_AddSegment", "cat", "кот");
+			Assert.Empty(Answering(() => Focus(mt, 1)));
+			DataGridView found = Field<DataGridView>(US, "dataGridView_FoundUserSegments");
+			Assert.Equal(new[] { "cat" }, ((System.Data.DataTable)found.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r["SegmentName"].ToString()));
+		}
+
+		[Fact]
 		public void ExportsAndImportsTheGlossary()
 		{
 			OpenIn("first", Cat);
