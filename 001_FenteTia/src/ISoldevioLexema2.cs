@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace FenteTia
 {
@@ -29,7 +30,7 @@ namespace FenteTia
         [MethodImpl(MethodImplOptions.InternalCall)]
         short InsertTerm2([In] short Index, [In, MarshalAs(UnmanagedType.Interface)] ISoldevioTerm pTerm);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        int GetProp([In] int Size, [Out, MarshalAs(UnmanagedType.LPStr)] string Prop);
+        int GetProp([In] int Size, [Out, MarshalAs(UnmanagedType.LPStr)] StringBuilder Prop);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void PutProp([In, MarshalAs(UnmanagedType.LPStr)] string Prop);
     }

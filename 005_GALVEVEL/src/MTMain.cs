@@ -679,7 +679,8 @@ namespace GALVEVEL
         /// <summary>
         /// Deletes every stored section and writes the tree again inside one transaction. If
         /// anything fails, the rollback also undoes the delete, so the table keeps its previous
-        /// rows. The ds "sections" table and the da adapter must already exist before this call.
+        /// rows, and the error goes on to the caller. The ds "sections" table and the da adapter
+        /// must already exist before this call.
         /// </summary>
         public void SaveMT()
         {
@@ -720,6 +721,7 @@ namespace GALVEVEL
                 catch
                 {
                     transaction.Rollback();
+                    throw;
                 }
             }
             ShowStatusMessage(LocalizationEngine.LE.str("ready"));

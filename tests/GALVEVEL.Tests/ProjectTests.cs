@@ -167,6 +167,25 @@ namespace GALVEVEL.Tests
 		}
 
 		[Fact]
+		public void ASaveThatCannotWriteFailsAndKeepsTheStoredRows()
+		{
+			string doc = NewProject(Document("a.docx", "The first sentence."));
+			CommonPlugin.myMTForm.sectionsList.Nodes[0].SetValue(2, "Первое предложение.\r\n");
+			CommonPlugin.ProjectConnection.DefaultTimeout = 1;
+			// Another program reading the project holds the file while it is saved.
+			using (var reader = new System.Data.SQLite.SQLiteConnection("Data Source=" + doc + ".mt"))
+			{
+				reader.Open();
+				using (var read = reader.BeginTransaction(true))
+				{
+					Assert.Equal("", new System.Data.SQLite.SQLiteCommand("select section_translated from sections", reader, read).ExecuteScalar());
+					Assert.ThrowsAny<System.Data.SQLite.SQLiteException>(() => Press(main, "toolStripMenuItem_SaveProject"));
+				}
+				Assert.Equal("", new System.Data.SQLite.SQLiteCommand("select section_translated from sections", reader).ExecuteScalar());
+			}
+		}
+
+		[Fact]
 		public void AProjectOfTheOldestStructureOpensWithItsSentences()
 		{
 			string doc = MakeProject("old", "Close the valve.");
